@@ -1,7 +1,7 @@
 using UnityEngine;
 using DG.Tweening;
 
-class SetGroundPosition : MonoBehaviour
+public class SetGroundPosition : MonoBehaviour
 {
     public LayerMask groundLayer;
 

@@ -62,6 +62,16 @@ public class ItemBuyButton : MonoBehaviour {
 	}
 
 	void ChangeData(ItemBuyButton item, bool isSound){
+		datalist.CheckSelect (item);
+		datalist.NowItemIndex = item.nowIndex;
+		GDECarData car = Garage.single.GetNowCar ();
+		if (item.type == ItemType.paint)
+			car.nowpaint = car.temppaint = item.data;
+		if (item.type == ItemType.wheel)
+			car.nowwheel = car.tempwheel = item.data;
+		if (isSound)
+			MasterAudio.PlaySound (item.type == ItemType.wheel ? "WheelUpdate" : "Paint");
+		NotificationCenter.DefaultCenter.PostNotification (this, "FreashPartyBusSurface");
 	}
 
 	void BuyYes(){

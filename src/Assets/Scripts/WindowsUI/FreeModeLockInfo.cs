@@ -45,5 +45,10 @@ public class FreeModeLockInfo : MonoBehaviour
 
     public void SetStarNumberShow()
     {
+        int now = ModeInfo.GetSington().NowStarNumber(), need = GameConfiguration.NeedUnlockStar;
+        foreach (Text t in destStarNumber) t.text = string.Empty + need;
+        foreach (Text t in nowStarNumber) t.text = string.Empty + now;
+        foreach (Text t in nowAndDestStarNumber) t.text = now + "/" + need;
+        foreach (Image i in starInfoFill) i.fillAmount = (float)now / need;
     }
 }

@@ -380,7 +380,10 @@ public class CarParkGameRule : MonoBehaviour
 
     public string PlayNextMuisc(int step = 1)
     {
-        return string.Empty;
+        string[] list = isFreeMode ? MusicList_FreeMode : MusicList;
+        nowMuiscIndex = ((nowMuiscIndex + step) % list.Length + list.Length) % list.Length;
+        DarkTonic.MasterAudio.MasterAudio.StartPlaylist("PlaylistController", list[nowMuiscIndex]);
+        return list[nowMuiscIndex];
     }
 
     void PlayMusic()

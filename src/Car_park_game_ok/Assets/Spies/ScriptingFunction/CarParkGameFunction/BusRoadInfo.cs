@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BusRoadInfo : MonoBehaviour
+{
+    public int totalMissionPeopleCount;
+}

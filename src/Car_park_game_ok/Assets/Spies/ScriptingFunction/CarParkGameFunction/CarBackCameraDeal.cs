@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class CarBackCameraDeal : MonoBehaviour
+{
+    public bool useAngel;
+    public float angle = 45;
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class EasyPrefabNode : MonoBehaviour
+{
+    public bool AutoCreat = true;
+    public GameObject[] prefabs;
+
+    void Start()
+    {
+        if (AutoCreat)
+            LoadAsset();
+    }
+
+    public void LoadAsset()
+    {
+        foreach (GameObject prefab in prefabs)
+            ((GameObject)Instantiate(prefab)).transform.SetParent(transform, false);
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class SceneChanger : MonoBehaviour
+{
+    public GameObject rain;
+
+    public void StopRain()
+    {
+        rain.SetActive(false);
+    }
+
+    public void StartRain()
+    {
+        rain.SetActive(true);
+    }
+}

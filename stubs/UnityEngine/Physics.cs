@@ -1,0 +1,185 @@
+// Stand-in for Unity's engine (UnityEngine): colliders as boxes (bounds, RaycastAll, trigger enter/exit), Rigidbody data, LayerMask, Animator IK
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public struct LayerMask
+    {
+        public int value;
+        public static implicit operator int(LayerMask m) { return m.value; }
+        public static implicit operator LayerMask(int i) { return new LayerMask { value = i }; }
+        public static int NameToLayer(string name) { return string.IsNullOrEmpty(name) ? -1 : Array.IndexOf(Host.layers, name); }
+        public static string LayerToName(int layer) { return layer >= 0 && layer < 32 ? Host.layers[layer] ?? "" : ""; }
+        public static int GetMask(params string[] names) { int m = 0; foreach (string n in names) { int l = NameToLayer(n); if (l >= 0) m |= 1 << l; } return m; }
+    }
+
+    public struct RaycastHit
+    {
+        public Vector3 point, normal;
+        public float distance;
+        public Collider collider { get; internal set; }
+        public Transform transform { get { return collider != null ? collider.transform : null; } }
+        public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
+    }
+
+    public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
+
+    public class Collider : Component
+    {
+        bool on = true;
+        public bool enabled { get { return on; } set { on = value; } }
+        public bool isTrigger;
+        public PhysicMaterial material, sharedMaterial;
+        public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
+        public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+    }
+
+    public class BoxCollider : Collider
+    {
+        public Vector3 center, size = Vector3.one;
+        public override Bounds bounds
+        {
+            get
+            {
+                Vector3 s = transform.lossyScale;
+                return new Bounds(transform.position + Vector3.Scale(center, s), new Vector3(Mathf.Abs(size.x * s.x), Mathf.Abs(size.y * s.y), Mathf.Abs(size.z * s.z)));
+            }
+        }
+    }
+
+
+
+    public class Rigidbody : Component
+    {
+        public Vector3 velocity, angularVelocity, centerOfMass;
+        public float mass = 1, drag, angularDrag = 0.05f;
+        public bool isKinematic, useGravity = true;
+        public RigidbodyConstraints constraints;
+        public Vector3 position { get { return transform.position; } set { transform.position = value; } }
+        public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
+        public void MovePosition(Vector3 p) { transform.position = p; }
+        public void MoveRotation(Quaternion r) { transform.rotation = r; }
+    }
+
+    public static class Physics
+    {
+        public const int DefaultRaycastLayers = ~4, AllLayers = ~0, IgnoreRaycastLayer = 4;
+        public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+        internal static HashSet<(Collider, Collider)> pairs = new HashSet<(Collider, Collider)>();
+
+        static List<Collider> Colliders()
+        {
+            List<Collider> l = new List<Collider>();
+            foreach (Object o in Host.FindAll(typeof(Collider))) if (((Collider)o).enabled) l.Add((Collider)o);
+            return l;
+        }
+
+        internal static bool Hit(Collider c, Vector3 origin, Vector3 dir, float max, out RaycastHit hit)
+        {
+            hit = new RaycastHit();
+            Bounds b = c.bounds;
+            Vector3 lo = b.min, hi = b.max;
+            float near = float.NegativeInfinity, far = float.PositiveInfinity;
+            int axis = 0;
+            for (int i = 0; i < 3; i++)
+            {
+                if (Mathf.Abs(dir[i]) < 1e-8f) { if (origin[i] < lo[i] || origin[i] > hi[i]) return false; continue; }
+                float t1 = (lo[i] - origin[i]) / dir[i], t2 = (hi[i] - origin[i]) / dir[i];
+                if (t1 > t2) { float t = t1; t1 = t2; t2 = t; }
+                if (t1 > near) { near = t1; axis = i; }
+                far = Mathf.Min(far, t2);
+            }
+            if (near > far || near < 0 || near > max) return false;
+            Vector3 n = Vector3.zero;
+            n[axis] = -Mathf.Sign(dir[axis]);
+            hit = new RaycastHit { collider = c, distance = near, point = origin + dir * near, normal = n };
+            return true;
+        }
+
+        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
+        {
+            List<RaycastHit> l = new List<RaycastHit>();
+            RaycastHit h;
+            direction = direction.normalized;
+            foreach (Collider c in Colliders())
+                if ((layerMask & (1 << c.gameObject.layer)) != 0 && Hit(c, origin, direction, maxDistance, out h)) l.Add(h);
+            return l.ToArray();
+        }
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
+        {
+            hit = new RaycastHit();
+            bool any = false;
+            foreach (RaycastHit h in RaycastAll(origin, direction, maxDistance, layerMask)) if (!any || h.distance < hit.distance) { hit = h; any = true; }
+            return any;
+        }
+        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { RaycastHit h; return Raycast(origin, direction, out h, maxDistance, layerMask); }
+
+        internal static void Triggers()
+        {
+            List<Collider> all = Colliders();
+            Bounds[] box = all.ConvertAll(c => c.bounds).ToArray();
+            HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
+            for (int i = 0; i < all.Count; i++)
+                if (all[i].isTrigger)
+                    for (int j = 0; j < all.Count; j++)
+                    {
+                        Collider a = all[i], b = all[j];
+                        if (j == i || b.isTrigger && j < i || a.gameObject == b.gameObject || !box[i].Intersects(box[j])) continue;
+                        Rigidbody ra = a.attachedRigidbody;
+                        if (ra == null || ra != b.attachedRigidbody) now.Add(a.id < b.id ? (a, b) : (b, a));
+                    }
+            foreach ((Collider, Collider) p in now) if (!pairs.Contains(p)) Send(p, "OnTriggerEnter");
+            foreach ((Collider, Collider) p in pairs) if (!now.Contains(p) && all.Contains(p.Item1) && all.Contains(p.Item2)) Send(p, "OnTriggerExit");
+            pairs = now;
+        }
+
+        static void Send((Collider, Collider) p, string message)
+        {
+            To(p.Item1, p.Item2, message);
+            To(p.Item2, p.Item1, message);
+        }
+
+        static void To(Collider self, Collider other, string message)
+        {
+            if (!self || !other) return;
+            List<GameObject> targets = new List<GameObject> { self.gameObject };
+            Rigidbody r = self.attachedRigidbody;
+            if (r != null && r.gameObject != self.gameObject) targets.Add(r.gameObject);
+            foreach (GameObject go in targets)
+                foreach (Component c in go.components.ToArray())
+                    if (c is MonoBehaviour && ((MonoBehaviour)c).isActiveAndEnabled && !c.destroyed) Host.Life(c, message, other);
+        }
+    }
+
+    public enum AvatarIKGoal { LeftFoot, RightFoot, LeftHand, RightHand }
+
+    public class Animator : Behaviour
+    {
+        Dictionary<AvatarIKGoal, Vector3> ikPos = new Dictionary<AvatarIKGoal, Vector3>();
+        Dictionary<AvatarIKGoal, Quaternion> ikRot = new Dictionary<AvatarIKGoal, Quaternion>();
+        Dictionary<AvatarIKGoal, float> ikPosW = new Dictionary<AvatarIKGoal, float>(), ikRotW = new Dictionary<AvatarIKGoal, float>();
+        Dictionary<string, object> parameters = new Dictionary<string, object>();
+        public float speed = 1;
+        public bool applyRootMotion;
+        public string state;
+        public void SetIKPosition(AvatarIKGoal goal, Vector3 p) { ikPos[goal] = p; }
+        public Vector3 GetIKPosition(AvatarIKGoal goal) { Vector3 p; return ikPos.TryGetValue(goal, out p) ? p : transform.position; }
+        public void SetIKPositionWeight(AvatarIKGoal goal, float w) { ikPosW[goal] = w; }
+        public float GetIKPositionWeight(AvatarIKGoal goal) { float w; ikPosW.TryGetValue(goal, out w); return w; }
+        public void SetIKRotation(AvatarIKGoal goal, Quaternion r) { ikRot[goal] = r; }
+        public Quaternion GetIKRotation(AvatarIKGoal goal) { Quaternion r; return ikRot.TryGetValue(goal, out r) ? r : transform.rotation; }
+        public void SetIKRotationWeight(AvatarIKGoal goal, float w) { ikRotW[goal] = w; }
+        public float GetIKRotationWeight(AvatarIKGoal goal) { float w; ikRotW.TryGetValue(goal, out w); return w; }
+        public void SetBool(string name, bool v) { parameters[name] = v; }
+        public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && (bool)v; }
+        public void SetFloat(string name, float v) { parameters[name] = v; }
+        public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) ? (float)v : 0; }
+        public void SetInteger(string name, int v) { parameters[name] = v; }
+        public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) ? (int)v : 0; }
+        public void SetTrigger(string name) { parameters[name] = true; }
+        public void ResetTrigger(string name) { parameters.Remove(name); }
+        public void Play(string stateName, int layer = -1, float normalizedTime = 0) { state = stateName; }
+        public void CrossFade(string stateName, float duration, int layer = -1) { state = stateName; }
+    }
+}
