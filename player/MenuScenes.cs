@@ -80,7 +80,7 @@ static class MenuScenes
         MapViewInfo mapView = Build.Add<MapViewInfo>("MapViewInfo", canvas);
         mapView.view = Build.Image("View", mapView.transform);
         mapView.mapName = Build.Text("MapName", mapView.transform);
-        mapView.lockObj = Build.Image("Lock", mapView.transform).gameObject;
+        mapView.lockObj = Build.Image("MapLock", mapView.transform).gameObject;
         Coins(canvas);
         Build.Add<SceneSoundPlay>("SceneSound", canvas);
 
@@ -128,14 +128,15 @@ static class MenuScenes
         w.close = Build.Button("Close", w.NOADBG.transform, w.Close).gameObject;
         w.info = Build.Text("Info", w.body);
         TweenOn(w.info.gameObject);
-        w.moneyInfo = Build.Text("MoneyInfo", w.body);
-        w.ok = Build.Button("Close", w.body, w.Close).gameObject;
-        w.yes = Build.Button("OnYes", w.body, w.OnYes).gameObject;
-        w.no = Build.Button("OnNo", w.body, w.OnNo).gameObject;
-        w.closeButton = Build.Button("Close", w.body, w.Close).gameObject;
-        w.buyOBJ = Build.Button("OnYes", w.body, w.OnYes).gameObject;
+        Transform bg = w.BG.transform;
+        w.moneyInfo = Build.Text("MoneyInfo", bg);
+        w.ok = Build.Button("Close", bg, w.Close).gameObject;
+        w.yes = Build.Button("OnYes", bg, w.OnYes).gameObject;
+        w.no = Build.Button("OnNo", bg, w.OnNo).gameObject;
+        w.closeButton = Build.Button("Close", bg, w.Close).gameObject;
+        w.buyOBJ = Build.Button("OnYes", bg, w.OnYes).gameObject;
         w.itembuyText = Build.Text("ItemBuyText", w.buyOBJ.transform);
-        w.watchOBJ = Build.Button("OnWatchAd", w.body, w.OnWatchAd).gameObject;
+        w.watchOBJ = Build.Button("OnWatchAd", bg, w.OnWatchAd).gameObject;
         w.buttonimage = w.watchOBJ.GetComponent<Image>();
         w.noad = Resources.Load<Sprite>("noad");
         w.havead = Resources.Load<Sprite>("havead");

@@ -76,11 +76,16 @@ public static class Program
         Play(3);
     }
 
+    // a person presses what is on the screen: buttons the game parks far off screen are out of reach
     static void Press(string name, int nth)
     {
         List<string> names = new List<string>();
         foreach (Button button in Object.FindObjectsOfType<Button>())
         {
+            if (button.transform.position.y < -10000)
+            {
+                continue;
+            }
             names.Add(button.name);
             if (button.name == name && button.interactable && --nth == 0)
             {

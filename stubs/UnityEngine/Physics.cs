@@ -118,14 +118,16 @@ namespace UnityEngine
         internal static void Triggers()
         {
             List<Collider> all = Colliders();
-            Bounds[] box = all.ConvertAll(c => c.bounds).ToArray();
+            Vector3[] lo = new Vector3[all.Count], hi = new Vector3[all.Count];
+            for (int i = 0; i < all.Count; i++) { Bounds k = all[i].bounds; lo[i] = k.min; hi[i] = k.max; }
             HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < all.Count; i++)
                 if (all[i].isTrigger)
                     for (int j = 0; j < all.Count; j++)
                     {
                         Collider a = all[i], b = all[j];
-                        if (j == i || b.isTrigger && j < i || a.gameObject == b.gameObject || !box[i].Intersects(box[j])) continue;
+                        if (lo[i].x > hi[j].x || hi[i].x < lo[j].x || lo[i].y > hi[j].y || hi[i].y < lo[j].y || lo[i].z > hi[j].z || hi[i].z < lo[j].z) continue;
+                        if (j == i || b.isTrigger && j < i || a.gameObject == b.gameObject) continue;
                         Rigidbody ra = a.attachedRigidbody;
                         if (ra == null || ra != b.attachedRigidbody) now.Add(a.id < b.id ? (a, b) : (b, a));
                     }
