@@ -69,6 +69,7 @@ static class GarageScene
         global::Garage g = Build.Add<global::Garage>("Garage");
         g.busSpace = Build.Go("BusSpace").transform;
         g.ccamera = Build.Add<Camera>("GarageCamera").transform;
+        g.ccamera.tag = "MainCamera";
         g.garageLightMaterial = new Material();
         Build.Add<BGMStayCtrl>("BGM", canvas).MusicName = "Garage";
 
@@ -175,6 +176,7 @@ static class GarageScene
         car.body = Build.Go("Body", car.transform).transform;
         car.carEyes = Build.Add<CarEyes>("Eyes", car.body);
         car.boostEffect = Build.Go("Boost", car.transform, false);
+        car.gameObject.AddComponent<ShowCarCameraInfo>().targetPosition = new Vector3(0, 2.5f, -8);
         return car.gameObject;
     }
 }

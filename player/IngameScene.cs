@@ -310,7 +310,7 @@ static class IngameScene
         trailer.gameObject.AddComponent<Rigidbody>();
         trailer.center = Place<Transform>("Center", trailer.transform, new Vector3(0, 0.5f, 0));
         trailer.pos = new Vector3(0, 0, -9);
-        BusStop(world.transform, new Vector3(0, 0, 150));
+        BusStop(world.transform, new Vector3(0, 0, 105));
         return world;
     }
 }

@@ -842,6 +842,7 @@ public class CarParkGameRule : MonoBehaviour
     public void OnNextLevel()
     {
         StorePosition();
+        TimeManager.scale = 1;
         if (Main.Sington().GetUserData().nowlevel + 1 > 40)
         {
             Debug.Log("通关");

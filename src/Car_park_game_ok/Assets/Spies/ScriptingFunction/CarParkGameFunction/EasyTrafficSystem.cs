@@ -9,12 +9,12 @@ public class EasyTrafficSystem : MonoBehaviour
 
     void Update()
     {
-        RCCCarControllerV2 car = CarParkGameRule.single.userCar;
         timer += Time.deltaTime;
-        if (car == null || timer < recordInterval)
+        if (timer < recordInterval)
             return;
         timer = 0;
-        oldCarPosition = car.transform.position;
-        oldCarAngle = new Vector3(0, car.transform.eulerAngles.y, 0);
+        Transform car = CarParkGameRule.single.userCar.transform;
+        oldCarPosition = car.position;
+        oldCarAngle = new Vector3(0, car.eulerAngles.y, 0);
     }
 }

@@ -5,7 +5,6 @@ public class MissionArrow : MonoBehaviour
 {
     public Transform lookTarget;
     public Image arrowImage;
-    public float turnSpeed = 360;
 
     void Update()
     {
@@ -13,8 +12,7 @@ public class MissionArrow : MonoBehaviour
             return;
         Vector3 direction = lookTarget.position - transform.position;
         direction.y = 0;
-        if (direction != Vector3.zero)
-            transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.LookRotation(direction), turnSpeed * Time.deltaTime);
+        transform.rotation = Quaternion.LookRotation(direction);
     }
 
     public void ChangeColor(Color color)

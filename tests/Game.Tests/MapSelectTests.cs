@@ -1,0 +1,165 @@
+// Tests of the map select, the info dialog and the shop window (issue 7): map list, choosing, buying, dialog messages
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using DarkTonic.MasterAudio;
+using eeGames.Widget;
+using Xunit;
+using static UITween.TweenState;
+
+public class MapSelectTests
+{
+    static SceneButton[] Maps { get { return Object.FindObjectsOfType<SceneButton>(); } }
+    static InfoWindowsCtrl[] Dialogs { get { return Object.FindObjectsOfType<InfoWindowsCtrl>(); } }
+    static string Info { get { return Object.FindObjectOfType<SceneSelect>().info.text; } }
+    static MapViewInfo View { get { return Object.FindObjectOfType<MapViewInfo>(); } }
+    static int Shops { get { return WidgetManager.Instance.nowStackSize; } }
+
+    static Vector3 At(string name)
+    {
+        return GameObject.Find(name).transform.position;
+    }
+
+    [Fact]
+    public void ListsEveryMapWithTheUsersMapCurrent()
+    {
+        Game.Start("LevelSelect");
+        Assert.Equal(Main.Sington().GetKeysBySchema("SceneData"), Maps.Select(m => m.data.Key));
+        foreach (SceneButton m in Maps)
+        {
+            bool locked = !m.data.isunlcok, now = m.data.Key == Main.Sington().GetUserData().nowScene;
+            Assert.Equal(m.data.sceneShowName.ToUpper(), m.sceneName.text);
+            Assert.Equal(m.data.money + m.data.usd, m.needCoin.text + m.needMoney.text);
+            Assert.Equal(locked ? 0.5f : 1f, m.view.color.r);
+            Assert.True(m.lockImage.gameObject.activeSelf == locked && m.buyButton.activeSelf == locked && m.buyButton2.activeSelf == locked);
+            Assert.Equal(now, m.outLine.gameObject.activeSelf);
+            Assert.Equal(now ? At("BuyPosition2") : new Vector3(0, -100000, 0), m.buyButton2.transform.position);
+        }
+        Assert.Equal(Maps[0].data.info, Info);
+        Assert.Equal(Maps[0].sceneName.text, View.mapName.text);
+        Assert.False(View.lockObj.activeSelf);
+    }
+
+    [Fact]
+    public void ClickingMakesAMapCurrentAndTheCurrentUnlockedOneLoadsTheGarage()
+    {
+        Game.Start("LevelSelect");
+        Game.Do("OnClick:2", "OnClick:2");
+        SceneButton harbor = Maps[1];
+        Assert.Equal(harbor.data.Key, Main.Sington().GetUserData().nowScene);
+        Assert.True(harbor.outLine.gameObject.activeSelf && !Maps[0].outLine.gameObject.activeSelf);
+        Assert.Equal(harbor.data.info, Info);
+        Assert.True(View.lockObj.activeSelf);
+        Assert.Equal(Show, Game.Tween("LockMapButton"));
+        Assert.Equal(At("BuyPosition1"), harbor.buyButton.transform.position);
+        Assert.Equal("LevelSelect", Application.loadedLevelName);
+        Vector3 at = harbor.transform.localPosition;
+        GameObject.Find("Sake").GetComponent<Button>().onClick.Invoke();
+        Host.Step();
+        Assert.True(harbor.transform.localPosition.x > at.x);
+        Game.Do("OnClick:1");
+        Assert.Equal(Hide, Game.Tween("LockMapButton"));
+        Game.Do("OnClick:1");
+        Assert.Equal("Garage", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void BackGoesToCoverAndNextToTheGarage()
+    {
+        Game.Start("LevelSelect");
+        Game.Do("OnBack");
+        Assert.Equal("Cover", Application.loadedLevelName);
+        Game.Do("OnHelp", "OnPlay", "OnNext");
+        Assert.Equal("Garage", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void BuyingAMapTakesItsCoinsOrOffersTheShop()
+    {
+        Game.Start("LevelSelect");
+        Game.Do("OnClick:2", "OnBuy");
+        Assert.Equal("Do you wanna unlock this MAP?", Dialogs.Single().info.text);
+        int money = Game.Money;
+        Game.Do("OnYes");
+        SceneButton harbor = Maps[1];
+        Assert.True(harbor.data.isunlcok);
+        Assert.Equal(money - harbor.data.money, Game.Money);
+        Assert.Equal(new[] { "Water_OceanLoop", "Buy" }, MasterAudio.soundHistory);
+        Assert.False(harbor.lockImage.gameObject.activeSelf || harbor.buyButton.activeSelf || View.lockObj.activeSelf);
+        Assert.Equal(Hide, Game.Tween("LockMapButton"));
+        Assert.Empty(Dialogs);
+        Game.Money = 0;
+        Game.Do("OnClick:3", "OnBuy", "OnYes");
+        Assert.StartsWith("Not enough coins!", Dialogs.Single().info.text);
+        Assert.False(Maps[2].data.isunlcok);
+        Game.Do("OnYes");
+        Assert.Equal(1, Shops);
+    }
+
+    [Fact]
+    public void RealMoneyUnlocksAMapOnlyWhenPaid()
+    {
+        Game.Start("LevelSelect");
+        Game.Do("OnClick:2", "OnBuyByRealMoney");
+        Assert.False(Maps[1].data.isunlcok);
+        ZallalinSDK.testPaid = true;
+        int money = Game.Money;
+        Game.Do("OnBuyByRealMoney");
+        Assert.True(Maps[1].data.isunlcok);
+        Assert.Equal(money, Game.Money);
+        Assert.Equal(Hide, Game.Tween("LockMapButton"));
+    }
+
+    [Fact]
+    public void ANewDialogReplacesTheOldUnderFWindowWithItsLook()
+    {
+        Game.Start("LevelSelect");
+        Game.Do("OnClick:2", "WhyNoAd");
+        InfoWindowsCtrl d = Dialogs.Single();
+        Assert.Equal(InfoWindowsCtrl.notAdCheckInternet, d.info.text);
+        Assert.True(d.NOADBG.activeSelf && !d.BG.activeSelf);
+        Game.Do("OnBuy");
+        d = Dialogs.Single();
+        Assert.Equal("FWindow", d.transform.parent.name);
+        Assert.True(d.BG.activeSelf && !d.NOADBG.activeSelf);
+        Game.Do("OnNo");
+        Assert.Empty(Dialogs);
+        Assert.False(Maps[1].data.isunlcok);
+    }
+
+    [Fact]
+    public void DialogButtonsSendTheirMessagesToTheTarget()
+    {
+        Game.Start("LevelSelect");
+        GameObject harbor = Maps[1].gameObject;
+        Game.Money = 0;
+        InfoWindowsCtrl.AddInfo(harbor, "?", "BuyYes", false, "GoShop");
+        Game.Do("OnNo");
+        Assert.Equal(1, Shops);
+        InfoWindowsCtrl.AddWatchADInfo(harbor, "?", "500", "BuyYes", "OnRewardAdCompleted", "GoShop");
+        Assert.Equal("500", Dialogs.Single().itembuyText.text);
+        Game.Do("Close");
+        Assert.Equal(2, Shops);
+        InfoWindowsCtrl.AddWatchADInfo(harbor, "?", "500", "BuyYes", "OnRewardAdCompleted", "GoShop");
+        Game.Do("OnWatchAd");
+        InfoWindowsCtrl d = Dialogs.Single();
+        Assert.StartsWith("No Ad Available", d.info.text);
+        Assert.True(d.NOADBG.activeSelf && !d.BG.activeSelf);
+        Assert.Equal(3, Shops);
+        Assert.False(Maps[1].data.isunlcok);
+        ZallalinSDK.testAdReady = true;
+        InfoWindowsCtrl.AddWatchADInfo(harbor, "?", "500", "BuyYes", "OnRewardAdCompleted", "GoShop");
+        Game.Do("OnWatchAd");
+        Assert.True(Maps[1].data.isunlcok);
+        Assert.Empty(Dialogs);
+    }
+
+    [Fact]
+    public void AnItemWithoutCoinsOpensTheShop()
+    {
+        Game.Start("LevelSelect");
+        Game.Money = 0;
+        Game.Do("OnNext", "PaintClick", "OnClick:3", "OnBuy", "OnYes");
+        Assert.Equal(1, Shops);
+    }
+}
