@@ -123,7 +123,7 @@ static class MenuScenes
         w.body = Build.Go("Body", w.transform).transform;
         w.bgImage = TweenOn(Build.Image("BGImage", w.body).gameObject);
         w.BG = Build.Image("BG", w.body).gameObject;
-        w.NOADBG = Build.Go("NOADBG", w.body);
+        w.NOADBG = Build.Go("NOADBG", w.body, false);
         w.noADImage = Build.Image("NoADImage", w.NOADBG.transform);
         w.close = Build.Button("Close", w.NOADBG.transform, w.Close).gameObject;
         w.info = Build.Text("Info", w.body);

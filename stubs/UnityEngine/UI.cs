@@ -126,7 +126,8 @@ namespace UnityEngine.UI
         public Sprite sprite, overrideSprite;
         public Type type;
         public FillMethod fillMethod = FillMethod.Radial360;
-        public float fillAmount = 1;
+        float fill = 1;
+        public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
         public bool preserveAspect, fillClockwise = true;
         public int fillOrigin;
     }

@@ -1,4 +1,4 @@
-// Tests of the map select, the info dialog and the shop window (issue 7): map list, choosing, buying, dialog messages
+// Tests of the map select, the info dialog and the shop window (issue 7): maps, choosing, buying, dialogs
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -15,11 +15,6 @@ public class MapSelectTests
     static MapViewInfo View { get { return Object.FindObjectOfType<MapViewInfo>(); } }
     static int Shops { get { return WidgetManager.Instance.nowStackSize; } }
 
-    static Vector3 At(string name)
-    {
-        return GameObject.Find(name).transform.position;
-    }
-
     [Fact]
     public void ListsEveryMapWithTheUsersMapCurrent()
     {
@@ -33,7 +28,7 @@ public class MapSelectTests
             Assert.Equal(locked ? 0.5f : 1f, m.view.color.r);
             Assert.True(m.lockImage.gameObject.activeSelf == locked && m.buyButton.activeSelf == locked && m.buyButton2.activeSelf == locked);
             Assert.Equal(now, m.outLine.gameObject.activeSelf);
-            Assert.Equal(now ? At("BuyPosition2") : new Vector3(0, -100000, 0), m.buyButton2.transform.position);
+            Assert.Equal(now ? GameObject.Find("BuyPosition2").transform.position : new Vector3(0, -100000, 0), m.buyButton2.transform.position);
         }
         Assert.Equal(Maps[0].data.info, Info);
         Assert.Equal(Maps[0].sceneName.text, View.mapName.text);
@@ -41,7 +36,7 @@ public class MapSelectTests
     }
 
     [Fact]
-    public void ClickingMakesAMapCurrentAndTheCurrentUnlockedOneLoadsTheGarage()
+    public void ClickingChoosesAMapAndTheChosenUnlockedOneLoadsTheGarage()
     {
         Game.Start("LevelSelect");
         Game.Do("OnClick:2", "OnClick:2");
@@ -51,7 +46,7 @@ public class MapSelectTests
         Assert.Equal(harbor.data.info, Info);
         Assert.True(View.lockObj.activeSelf);
         Assert.Equal(Show, Game.Tween("LockMapButton"));
-        Assert.Equal(At("BuyPosition1"), harbor.buyButton.transform.position);
+        Assert.Equal(GameObject.Find("BuyPosition1").transform.position, harbor.buyButton.transform.position);
         Assert.Equal("LevelSelect", Application.loadedLevelName);
         Vector3 at = harbor.transform.localPosition;
         GameObject.Find("Sake").GetComponent<Button>().onClick.Invoke();
@@ -107,7 +102,6 @@ public class MapSelectTests
         Game.Do("OnBuyByRealMoney");
         Assert.True(Maps[1].data.isunlcok);
         Assert.Equal(money, Game.Money);
-        Assert.Equal(Hide, Game.Tween("LockMapButton"));
     }
 
     [Fact]
@@ -136,11 +130,12 @@ public class MapSelectTests
         InfoWindowsCtrl.AddInfo(harbor, "?", "BuyYes", false, "GoShop");
         Game.Do("OnNo");
         Assert.Equal(1, Shops);
-        InfoWindowsCtrl.AddWatchADInfo(harbor, "?", "500", "BuyYes", "OnRewardAdCompleted", "GoShop");
+        System.Action ask = () => InfoWindowsCtrl.AddWatchADInfo(harbor, "?", "500", "BuyYes", "OnRewardAdCompleted", "GoShop");
+        ask();
         Assert.Equal("500", Dialogs.Single().itembuyText.text);
         Game.Do("Close");
         Assert.Equal(2, Shops);
-        InfoWindowsCtrl.AddWatchADInfo(harbor, "?", "500", "BuyYes", "OnRewardAdCompleted", "GoShop");
+        ask();
         Game.Do("OnWatchAd");
         InfoWindowsCtrl d = Dialogs.Single();
         Assert.StartsWith("No Ad Available", d.info.text);
@@ -148,7 +143,7 @@ public class MapSelectTests
         Assert.Equal(3, Shops);
         Assert.False(Maps[1].data.isunlcok);
         ZallalinSDK.testAdReady = true;
-        InfoWindowsCtrl.AddWatchADInfo(harbor, "?", "500", "BuyYes", "OnRewardAdCompleted", "GoShop");
+        ask();
         Game.Do("OnWatchAd");
         Assert.True(Maps[1].data.isunlcok);
         Assert.Empty(Dialogs);

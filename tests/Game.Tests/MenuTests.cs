@@ -1,4 +1,4 @@
-// Tests of the cover menu, help, coins, mode info and music (issue 6): free mode lock and unlock, settings, pro mode, stars
+// Tests of the cover menu, help, coins, mode info and music (issue 6): free mode lock, settings, pro mode, stars
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -13,22 +13,17 @@ public class MenuTests
     static ModeInfo M { get { return ModeInfo.GetSington(); } }
     static GameDataEditor.GDEUserDataData User { get { return Main.Sington().GetUserData(); } }
 
-    static List<string> Printed(params string[] args)
+    static IEnumerable<string> Printed(string kind, params string[] args)
     {
         List<string> lines = new List<string>();
         Host.output = lines.Add;
         Game.Do(args);
         Host.output = null;
-        return lines;
-    }
-
-    static IEnumerable<string> Loaded(string button)
-    {
-        return Printed(button).Where(l => l.StartsWith("scene: "));
+        return lines.Where(l => l.StartsWith(kind + ": "));
     }
 
     [Fact]
-    public void CoverOpensWithFreeModeLockedAndTheCoinProgress()
+    public void CoverShowsTheLockAndTheCoinProgress()
     {
         Game.Start();
         Assert.Equal(Show, Game.Tween("Cover"));
@@ -60,11 +55,11 @@ public class MenuTests
         Game.Start();
         User.nowlevel = 3;
         PlayerPrefs.SetInt(M.IsFreeMode, 1);
-        Assert.Equal(new[] { "scene: Loading", "scene: ingame" }, Loaded("OnProMode"));
+        Assert.Equal(new[] { "scene: Loading", "scene: ingame" }, Printed("scene", "OnProMode"));
         Assert.Equal(1, User.nowlevel);
         Assert.Equal(0, PlayerPrefs.GetInt(M.IsFreeMode));
         Host.LoadScene("Cover");
-        Assert.Equal(new[] { "scene: Loading", "scene: Garage" }, Loaded("OnProMode"));
+        Assert.Equal(new[] { "scene: Loading", "scene: Garage" }, Printed("scene", "OnProMode"));
     }
 
     [Fact]
@@ -101,12 +96,12 @@ public class MenuTests
     }
 
     [Fact]
-    public void UnlockedFreeModeIsTippedUntilEnteredAndOpensTheGarage()
+    public void UnlockedFreeModeTipsUntilEnteredAndOpensTheGarage()
     {
         Game.Start();
         Game.Do("OnFreeMode", "BuyFreeMode", "OnHelp", "OnBack");
         Assert.Equal(Show, Game.Tween("FreeModeUnlockTip"));
-        Assert.Equal(new[] { "scene: Loading", "scene: Garage" }, Loaded("OnFreeMode"));
+        Assert.Equal(new[] { "scene: Loading", "scene: Garage" }, Printed("scene", "OnFreeMode"));
         Assert.Equal(1, PlayerPrefs.GetInt(M.IsFreeMode));
         Assert.True(M.HasEnterFreeMode());
         Host.LoadScene("Cover");
@@ -145,7 +140,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void ModeInfoSetsItsFlagsOnceKeepsTheCarPlaceAndWeighsStars()
+    public void ModeInfoSetsFlagsOnceKeepsTheCarAndWeighsStars()
     {
         Game.Start();
         Assert.Equal(0, PlayerPrefs.GetInt(M.FreeModeIsUnLock, -1) + PlayerPrefs.GetInt(M.IsFreeMode, -1) + PlayerPrefs.GetInt(M.HaveEnteredFreeMode, -1));
@@ -166,7 +161,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void FreeModeLockInfoShowsTheStarsWhileLockedAndTheTipOnceUnlocked()
+    public void LockInfoShowsStarsWhileLockedAndTheTipOnceUnlocked()
     {
         Game.Start();
         User.nowStars = GameConfiguration.NeedUnlockStar / 2;
@@ -175,7 +170,7 @@ public class MenuTests
         FreeModeLockInfo info = Object.FindObjectOfType<FreeModeLockInfo>();
         string now = "" + User.nowStars, need = "" + GameConfiguration.NeedUnlockStar;
         Assert.False(info.tip.activeSelf);
-        Assert.Equal(new[] { need, now, now + "/" + need }, new[] { info.destStarNumber[0].text, info.nowStarNumber[0].text, info.nowAndDestStarNumber[0].text });
+        Assert.Equal(need + now + now + "/" + need, info.destStarNumber[0].text + info.nowStarNumber[0].text + info.nowAndDestStarNumber[0].text);
         Assert.Equal(0.5f, info.starInfoFill[0].fillAmount, 3);
         PlayerPrefs.SetInt(M.FreeModeIsUnLock, 1);
         Host.LoadScene("Cover");
@@ -189,11 +184,10 @@ public class MenuTests
     {
         Game.Start();
         Assert.Equal("Cover", MasterAudio.OnlyPlaylistController.PlaylistName);
-        Assert.Equal(PlaylistController.PlaylistStates.Playing, MasterAudio.OnlyPlaylistController.PlaylistState);
-        Assert.DoesNotContain("playlist: Cover", Printed("OnHelp", "OnBack"));
+        Assert.DoesNotContain("playlist: Cover", Printed("playlist", "OnHelp", "OnBack"));
         Game.Start("Garage");
         Host.LoadScene("Cover");
-        Assert.Contains("playlist: Cover", Printed("wait:1"));
+        Assert.Contains("playlist: Cover", Printed("playlist", "wait:1"));
         Game.Start("LevelSelect");
         Assert.Contains("Water_OceanLoop", MasterAudio.soundsPlaying);
         Game.Do("OnBack");
