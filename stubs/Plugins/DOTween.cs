@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace DG.Tweening
 {
@@ -50,9 +49,6 @@ namespace DG.Tweening
         }
 
         public static Tween To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration) { return Make(null, getter, setter, endValue, duration, Mathf.Lerp); }
-        public static Tween To(DOGetter<Vector2> getter, DOSetter<Vector2> setter, Vector2 endValue, float duration) { return Make(null, getter, setter, endValue, duration, Vector2.Lerp); }
-        public static Tween To(DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration) { return Make(null, getter, setter, endValue, duration, Vector3.Lerp); }
-        public static Tween To(DOGetter<Color> getter, DOSetter<Color> setter, Color endValue, float duration) { return Make(null, getter, setter, endValue, duration, Color.Lerp); }
 
         public static void Kill(object idOrTarget, bool complete = false)
         {
@@ -119,15 +115,12 @@ namespace DG.Tweening
 
     public static class ShortcutExtensions
     {
-        public static Tween DOMove(this Transform target, Vector3 endValue, float duration) { return DOTween.Make(target, () => target.position, v => target.position = v, endValue, duration, Vector3.Lerp); }
         public static Tween DOLocalMove(this Transform target, Vector3 endValue, float duration) { return DOTween.Make(target, () => target.localPosition, v => target.localPosition = v, endValue, duration, Vector3.Lerp); }
         public static Tween DORotate(this Transform target, Vector3 endValue, float duration) { return DOTween.Make(target, () => target.eulerAngles, v => target.eulerAngles = v, endValue, duration, LerpAngles); }
         public static Tween DOScale(this Transform target, Vector3 endValue, float duration) { return DOTween.Make(target, () => target.localScale, v => target.localScale = v, endValue, duration, Vector3.Lerp); }
-        public static Tween DOScale(this Transform target, float endValue, float duration) { return target.DOScale(new Vector3(endValue, endValue, endValue), duration); }
         public static Tween DOSizeDelta(this RectTransform target, Vector2 endValue, float duration) { return DOTween.Make(target, () => target.sizeDelta, v => target.sizeDelta = v, endValue, duration, Vector2.Lerp); }
         public static Tween DOAnchorPos(this RectTransform target, Vector2 endValue, float duration) { return DOTween.Make(target, () => target.anchoredPosition, v => target.anchoredPosition = v, endValue, duration, Vector2.Lerp); }
         public static Tween DOFade(this CanvasGroup target, float endValue, float duration) { return DOTween.Make(target, () => target.alpha, v => target.alpha = v, endValue, duration, Mathf.Lerp); }
-        public static Tween DOFade(this Image target, float endValue, float duration) { return DOTween.Make(target, () => target.color.a, v => target.color = new Color(target.color.r, target.color.g, target.color.b, v), endValue, duration, Mathf.Lerp); }
         public static Tween DOColor(this Material target, Color endValue, string property, float duration) { return DOTween.Make(target, () => target.GetColor(property), v => target.SetColor(property, v), endValue, duration, Color.Lerp); }
         public static void DOKill(this Component target, bool complete = false) { DOTween.Kill(target, complete); }
         public static void DOKill(this Material target, bool complete = false) { DOTween.Kill(target, complete); }

@@ -7,9 +7,6 @@ namespace TypeSafe
 {
     public interface IResource
     {
-        string Name { get; }
-        string Path { get; }
-        bool IsLoaded { get; }
         void Unload();
     }
 

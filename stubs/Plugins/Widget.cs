@@ -23,11 +23,6 @@ namespace eeGames.Widget
             stack.Add(name);
             Host.Print("widget: " + name);
         }
-
-        public void Pop()
-        {
-            stack.RemoveAt(stack.Count - 1);
-        }
     }
 }
 

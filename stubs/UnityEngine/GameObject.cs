@@ -27,7 +27,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy { get { return active && !destroyed && !asset && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-        public bool CompareTag(string t) { return tag == t; }
 
         public void SetActive(bool value)
         {
@@ -53,7 +52,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() { foreach (Component c in components) if (c is T) return (T)(object)c; return default(T); }
         public Component GetComponent(Type t) { foreach (Component c in components) if (t.IsInstanceOfType(c)) return c; return null; }
-        public Component GetComponent(string t) { foreach (Component c in components) if (c.GetType().Name == t) return c; return null; }
         public T[] GetComponents<T>() { List<T> l = new List<T>(); foreach (Component c in components) if (c is T) l.Add((T)(object)c); return l.ToArray(); }
         public T GetComponentInChildren<T>(bool includeInactive = false) { T[] a = GetComponentsInChildren<T>(includeInactive); return a.Length > 0 ? a[0] : default(T); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
@@ -86,7 +84,6 @@ namespace UnityEngine
                 if (c is MonoBehaviour && !c.destroyed && Host.Method(c.GetType(), m) != null) { got = true; Host.Call0(c, m, arg); }
             if (!got && o == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + m + " has no receiver!");
         }
-        public void SendMessage(string m, SendMessageOptions o) { SendMessage(m, null, o); }
 
 
         public static GameObject Find(string name)
@@ -108,8 +105,6 @@ namespace UnityEngine
             }
             return null;
         }
-        public static GameObject FindWithTag(string tag) { GameObject[] a = FindGameObjectsWithTag(tag); return a.Length > 0 ? a[0] : null; }
-        public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             List<GameObject> l = new List<GameObject>();

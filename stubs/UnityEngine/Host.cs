@@ -404,7 +404,6 @@ namespace UnityEngine
         public static float timeSinceLevelLoad { get; internal set; }
         public static int frameCount { get; internal set; }
         public static float timeScale = 1;
-        public static float fixedDeltaTime { get { return Host.frameTime * timeScale; } }
     }
 
     public static class Application
@@ -412,8 +411,6 @@ namespace UnityEngine
         public static string loadedLevelName { get; internal set; } = "";
         public static bool isPlaying { get { return true; } }
         public static void LoadLevel(string name) { Host.pendingScene = name; }
-        public static void Quit() { Host.Print("quit"); }
-        public static void OpenURL(string url) { Host.Print("url: " + url); }
     }
 
     public static class Resources
@@ -467,19 +464,12 @@ namespace UnityEngine
         public static void SetFloat(string key, float value) { prefs[key] = value; }
         public static void SetString(string key, string value) { prefs[key] = value; }
         public static bool HasKey(string key) { return prefs.ContainsKey(key); }
-        public static void DeleteKey(string key) { prefs.Remove(key); }
         public static void DeleteAll() { prefs.Clear(); }
-        public static void Save() { }
     }
 
     public static class Debug
     {
         public static void Log(object message) { Host.Print("log: " + message); }
-        public static void Log(object message, Object context) { Log(message); }
-        public static void LogWarning(object message) { Host.Print("warning: " + message); }
-        public static void LogWarning(object message, Object context) { LogWarning(message); }
         public static void LogError(object message) { Host.Print("error: " + message); }
-        public static void LogError(object message, Object context) { LogError(message); }
-        public static void LogException(Exception e) { Host.Print("exception: " + e.Message); }
     }
 }

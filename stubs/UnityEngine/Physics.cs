@@ -10,8 +10,6 @@ namespace UnityEngine
         public static implicit operator int(LayerMask m) { return m.value; }
         public static implicit operator LayerMask(int i) { return new LayerMask { value = i }; }
         public static int NameToLayer(string name) { return string.IsNullOrEmpty(name) ? -1 : Array.IndexOf(Host.layers, name); }
-        public static string LayerToName(int layer) { return layer >= 0 && layer < 32 ? Host.layers[layer] ?? "" : ""; }
-        public static int GetMask(params string[] names) { int m = 0; foreach (string n in names) { int l = NameToLayer(n); if (l >= 0) m |= 1 << l; } return m; }
     }
 
     public struct RaycastHit
@@ -19,18 +17,13 @@ namespace UnityEngine
         public Vector3 point, normal;
         public float distance;
         public Collider collider { get; internal set; }
-        public Transform transform { get { return collider != null ? collider.transform : null; } }
-        public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
     }
-
-    public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
 
     public class Collider : Component
     {
         bool on = true;
         public bool enabled { get { return on; } set { on = value; } }
         public bool isTrigger;
-        public PhysicMaterial material, sharedMaterial;
         public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
         public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
     }
@@ -53,19 +46,12 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity, angularVelocity, centerOfMass;
-        public float mass = 1, drag, angularDrag = 0.05f;
-        public bool isKinematic, useGravity = true;
-        public RigidbodyConstraints constraints;
-        public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-        public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
-        public void MovePosition(Vector3 p) { transform.position = p; }
-        public void MoveRotation(Quaternion r) { transform.rotation = r; }
+        public bool isKinematic;
     }
 
     public static class Physics
     {
-        public const int DefaultRaycastLayers = ~4, AllLayers = ~0, IgnoreRaycastLayer = 4;
-        public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+        public const int DefaultRaycastLayers = ~4;
         internal static HashSet<(Collider, Collider)> pairs = new HashSet<(Collider, Collider)>();
 
         static List<Collider> Colliders()
@@ -106,14 +92,6 @@ namespace UnityEngine
                 if ((layerMask & (1 << c.gameObject.layer)) != 0 && Hit(c, origin, direction, maxDistance, out h)) l.Add(h);
             return l.ToArray();
         }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-        {
-            hit = new RaycastHit();
-            bool any = false;
-            foreach (RaycastHit h in RaycastAll(origin, direction, maxDistance, layerMask)) if (!any || h.distance < hit.distance) { hit = h; any = true; }
-            return any;
-        }
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { RaycastHit h; return Raycast(origin, direction, out h, maxDistance, layerMask); }
 
         internal static void Triggers()
         {
@@ -154,34 +132,17 @@ namespace UnityEngine
         }
     }
 
-    public enum AvatarIKGoal { LeftFoot, RightFoot, LeftHand, RightHand }
+    public enum AvatarIKGoal { LeftFoot, RightHand }
 
     public class Animator : Behaviour
     {
         Dictionary<AvatarIKGoal, Vector3> ikPos = new Dictionary<AvatarIKGoal, Vector3>();
         Dictionary<AvatarIKGoal, Quaternion> ikRot = new Dictionary<AvatarIKGoal, Quaternion>();
-        Dictionary<AvatarIKGoal, float> ikPosW = new Dictionary<AvatarIKGoal, float>(), ikRotW = new Dictionary<AvatarIKGoal, float>();
-        Dictionary<string, object> parameters = new Dictionary<string, object>();
-        public float speed = 1;
-        public bool applyRootMotion;
-        public string state;
+        Dictionary<AvatarIKGoal, float> ikPosW = new Dictionary<AvatarIKGoal, float>();
         public void SetIKPosition(AvatarIKGoal goal, Vector3 p) { ikPos[goal] = p; }
         public Vector3 GetIKPosition(AvatarIKGoal goal) { Vector3 p; return ikPos.TryGetValue(goal, out p) ? p : transform.position; }
         public void SetIKPositionWeight(AvatarIKGoal goal, float w) { ikPosW[goal] = w; }
         public float GetIKPositionWeight(AvatarIKGoal goal) { float w; ikPosW.TryGetValue(goal, out w); return w; }
         public void SetIKRotation(AvatarIKGoal goal, Quaternion r) { ikRot[goal] = r; }
-        public Quaternion GetIKRotation(AvatarIKGoal goal) { Quaternion r; return ikRot.TryGetValue(goal, out r) ? r : transform.rotation; }
-        public void SetIKRotationWeight(AvatarIKGoal goal, float w) { ikRotW[goal] = w; }
-        public float GetIKRotationWeight(AvatarIKGoal goal) { float w; ikRotW.TryGetValue(goal, out w); return w; }
-        public void SetBool(string name, bool v) { parameters[name] = v; }
-        public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && (bool)v; }
-        public void SetFloat(string name, float v) { parameters[name] = v; }
-        public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) ? (float)v : 0; }
-        public void SetInteger(string name, int v) { parameters[name] = v; }
-        public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) ? (int)v : 0; }
-        public void SetTrigger(string name) { parameters[name] = true; }
-        public void ResetTrigger(string name) { parameters.Remove(name); }
-        public void Play(string stateName, int layer = -1, float normalizedTime = 0) { state = stateName; }
-        public void CrossFade(string stateName, float duration, int layer = -1) { state = stateName; }
     }
 }

@@ -1,12 +1,9 @@
 // Stand-in for Unity's engine (UnityEngine): Transform and RectTransform (hierarchy, local/world space math, UI rect)
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum Space { World, Self }
-
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform parentT;
         internal List<Transform> children = new List<Transform>();
@@ -34,22 +31,6 @@ namespace UnityEngine
             Host.ActiveChanged(gameObject, was);
         }
         public Transform root { get { Transform t = this; while (t.parentT != null) t = t.parentT; return t; } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int i) { return children[i]; }
-        public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
-        public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentT) if (t == p) return true; return false; }
-        public Transform Find(string path)
-        {
-            Transform t = this;
-            foreach (string n in path.Split('/'))
-            {
-                Transform f = null;
-                foreach (Transform c in t.children) if (c.name == n) { f = c; break; }
-                if (f == null) return null;
-                t = f;
-            }
-            return t;
-        }
         List<Transform> siblings { get { return parentT != null ? parentT.children : null; } }
         public int GetSiblingIndex() { return siblings != null ? siblings.IndexOf(this) : Host.Roots().IndexOf(this); }
         public void SetSiblingIndex(int i)
@@ -60,7 +41,6 @@ namespace UnityEngine
             l.Insert(Mathf.Clamp(i, 0, l.Count), this);
         }
         public void SetAsFirstSibling() { SetSiblingIndex(0); }
-        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 
         public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
         public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
@@ -79,39 +59,18 @@ namespace UnityEngine
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 lossyScale { get { return parentT != null ? Vector3.Scale(parentT.lossyScale, scale) : scale; } }
         public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
-        public Vector3 right { get { return rotation * Vector3.right; } set { rotation = Quaternion.FromToRotation(Vector3.right, value); } }
-        public Vector3 up { get { return rotation * Vector3.up; } set { rotation = Quaternion.FromToRotation(Vector3.up, value); } }
-        public void SetPositionAndRotation(Vector3 p, Quaternion r) { position = p; rotation = r; }
 
         public Vector3 TransformPoint(Vector3 p)
         {
             Vector3 v = localRot * Vector3.Scale(scale, p) + localPos;
             return parentT != null ? parentT.TransformPoint(v) : v;
         }
-        public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
         public Vector3 InverseTransformPoint(Vector3 p)
         {
             if (parentT != null) p = parentT.InverseTransformPoint(p);
             Vector3 v = Quaternion.Inverse(localRot) * (p - localPos);
             return new Vector3(scale.x != 0 ? v.x / scale.x : v.x, scale.y != 0 ? v.y / scale.y : v.y, scale.z != 0 ? v.z / scale.z : v.z);
         }
-        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
-        public void Translate(Vector3 v, Space space = Space.Self) { position += space == Space.Self ? TransformDirection(v) : v; }
-        public void Translate(float x, float y, float z, Space space = Space.Self) { Translate(new Vector3(x, y, z), space); }
-        public void Rotate(Vector3 euler, Space space = Space.Self)
-        {
-            if (space == Space.Self) localRot = localRot * Quaternion.Euler(euler);
-            else rotation = Quaternion.Euler(euler) * rotation;
-        }
-        public void Rotate(float x, float y, float z, Space space = Space.Self) { Rotate(new Vector3(x, y, z), space); }
-        public void Rotate(Vector3 axis, float angle, Space space = Space.Self)
-        {
-            if (space == Space.Self) localRot = localRot * Quaternion.AngleAxis(angle, axis);
-            else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-        }
-        public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
-        public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
         public void LookAt(Vector3 target) { LookAt(target, Vector3.up); }
         public void LookAt(Vector3 target, Vector3 worldUp) { if (target != position) rotation = Quaternion.LookRotation(target - position, worldUp); }
     }
