@@ -1,7 +1,7 @@
 using UnityEngine;
 using DG.Tweening;
 
-public class SetGroundPosition : MonoBehaviour
+class SetGroundPosition : MonoBehaviour
 {
     public LayerMask groundLayer;
 
