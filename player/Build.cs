@@ -5,6 +5,9 @@ using UnityEngine.Events;
 
 static class Build
 {
+    // where a hidden panel waits, out of a person's reach (Program presses only what is on the screen)
+    public static readonly Vector2 OffScreen = new Vector2(0, -20000);
+
     public static GameObject Go(string name, Transform parent = null, bool active = true)
     {
         GameObject go = new GameObject(name);
@@ -47,6 +50,7 @@ static class Build
         UITween t = Add<UITween>(name, parent);
         t.tweenName = name;
         t.state = state;
+        t.hidePosition = OffScreen;
         return t;
     }
 

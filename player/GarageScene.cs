@@ -97,7 +97,11 @@ static class GarageScene
         g.paintButton = Tab("PaintClick", canvas);
         g.wheelButton = Tab("WheelClick", canvas);
         g.ShuLine = Build.Image("ShuLine", canvas);
-        g.playButton = Build.Button("Play", canvas, g.Play).gameObject;
+        // the lock panel slides in over the play button: while a car is locked, Play is out of reach
+        UITween playPanel = Build.Tween("CarLock", canvas);
+        playPanel.hidePosition = Vector2.zero;
+        playPanel.targetPosition = Build.OffScreen;
+        g.playButton = Build.Button("Play", playPanel.transform, g.Play).gameObject;
 
         Transform oil = Build.Tween("OilPanel", canvas).transform;
         Image[] bars = Bars(oil, "SpeedLevel", "SpeedMaxLevel", "HandlLevel", "HandlMaxLevel");

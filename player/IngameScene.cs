@@ -107,10 +107,14 @@ static class IngameScene
         rule.Fly = Build.Button("OnResetPosition", ui, rule.OnResetPosition).gameObject;
         rule.freeModeUnLockTip = Build.Text("FreeModeUnLockTip", ui, "Free mode unlocked!").gameObject;
 
-        Transform control = Build.Tween("UIControl", ui).transform;
+        // the game shows this tween to take the controls away (CloseMobileControl) and hides it to give them back
+        UITween controls = Build.Tween("UIControl", ui);
+        controls.hidePosition = Vector2.zero;
+        controls.showPosition = Build.OffScreen;
+        Transform control = controls.transform;
         rule.controlRoot = Build.Go("MobileCarControl", control);
         rule.controlRoot.AddComponent<DpadInputHelper>();
-        Build.Add<DpadAxis>("Horizontal", rule.controlRoot.transform);
+        Build.Add<DpadAxis>("Horizontal", rule.controlRoot.transform).AxisName = "Horizontal";
         Build.Add<DpadAxis>("Vertical", rule.controlRoot.transform);
         Build.Tween("UIBusInfo", ui, UITween.TweenState.Show);
         Build.Button("SkipOpenning", Build.Tween("SkipButton_Start", ui).transform, rule.SkipOpenning);

@@ -7,6 +7,7 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using UnityStandardAssets.CrossPlatformInput;
 using EnhancedUI.EnhancedScroller;
+using CnControls;
 using Object = UnityEngine.Object;
 
 public static class Program
@@ -55,9 +56,17 @@ public static class Program
                 return;
             case "hold":
                 string[] axis = parts[1].Split('=');
+                DpadAxis pad = Array.Find(Object.FindObjectsOfType<DpadAxis>(), p => p.AxisName == axis[0] && OnScreen(p));
+                if (pad == null)
+                {
+                    Host.Print("no " + axis[0] + " control on the screen");
+                    Play(Number(parts[2]));
+                    return;
+                }
+                pad.LastFingerId = 0;
                 CrossPlatformInputManager.SetAxis(axis[0], Number(axis[1]));
                 Play(Number(parts[2]));
-                CrossPlatformInputManager.SetAxis(axis[0], 0);
+                pad.TryRelease(0);
                 return;
             case "drag":
                 string[] drag = parts[1].Split('=');
@@ -76,13 +85,13 @@ public static class Program
         Play(3);
     }
 
-    // a person presses what is on the screen: buttons the game parks far off screen are out of reach
+    // a person presses what is on the screen: buttons parked far off it, or in a hidden panel, are out of reach
     static void Press(string name, int nth)
     {
         List<string> names = new List<string>();
         foreach (Button button in Object.FindObjectsOfType<Button>())
         {
-            if (button.transform.position.y < -10000)
+            if (!OnScreen(button))
             {
                 continue;
             }
@@ -94,6 +103,11 @@ public static class Program
             }
         }
         Host.Print("no button " + name + " here; buttons: " + string.Join(", ", names));
+    }
+
+    static bool OnScreen(Component c)
+    {
+        return c.transform.position.y > -10000;
     }
 
     static float Number(string text)

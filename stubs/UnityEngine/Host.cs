@@ -154,7 +154,7 @@ namespace UnityEngine
             catch (Exception e) { Report(e.InnerException ?? e); return null; }
         }
 
-        static void Report(Exception e)
+        internal static void Report(Exception e)
         {
             string at = e.StackTrace != null ? e.StackTrace.Split('\n')[0].Trim() : "";
             Print("exception: " + e.GetType().Name + ": " + e.Message + " " + at);

@@ -28,7 +28,15 @@ namespace UnityEngine.Events
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) { calls.Add(call); }
-        public void Invoke() { foreach (Delegate d in calls.ToArray()) ((UnityAction)d)(); }
+        // like Unity, a listener that throws is logged and the others still run
+        public void Invoke()
+        {
+            foreach (Delegate d in calls.ToArray())
+            {
+                try { ((UnityAction)d)(); }
+                catch (Exception e) { Host.Report(e); }
+            }
+        }
     }
 }
 

@@ -1,4 +1,5 @@
 // Test helper: starts the game as the player does and reads what the screens show
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -7,8 +8,13 @@ using Xunit;
 
 static class Game
 {
+    // what the engine logs when game code throws (Unity logs it and goes on): no test may leave one
+    public static List<string> Exceptions = new List<string>();
+
     public static void Start(string scene = "Cover")
     {
+        Exceptions.Clear();
+        Host.output = line => { if (line.StartsWith("exception:")) Exceptions.Add(line); };
         Program.Start(scene);
     }
 
@@ -17,6 +23,7 @@ static class Game
         foreach (string arg in args)
         {
             Program.Do(arg);
+            Assert.Empty(Exceptions);
         }
     }
 

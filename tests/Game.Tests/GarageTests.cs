@@ -159,9 +159,9 @@ public class GarageTests
     public void PlayInProModeShowsTheLevelPanel()
     {
         Garage g = Open();
-        Game.Do("drag:buyCarScroller=1");
-        g.GetNowCar().isunlcok = true;
-        Game.Do("Play");
+        Game.Do("drag:buyCarScroller=1", "Play");
+        Assert.Equal("car1", Main.Sington().GetUserData().nowcar);
+        Game.Do("BuyCar", "Play");
         Assert.Equal(g.GetNowCar().Key, Main.Sington().GetUserData().nowcar);
         Assert.Equal(UITween.TweenState.Show, Game.Tween("LevelAndScenePanel"));
         Assert.Equal("LEVEL " + Main.Sington().GetUserData().nowlevel, LevelAndScenePanelControl.instance.levelText.text);

@@ -56,9 +56,21 @@ public class IngameTests
     }
 
     [Fact]
+    public void PastLevelThreeTheSkipButtonEndsTheIntro()
+    {
+        Game.Start();
+        Main.Sington().GetUserData().nowlevel = 4;
+        Host.LoadScene("ingame");
+        Game.Do("wait:1", "SkipOpenning");
+        Assert.Equal(CarParkGameRule.GameState.running, R.gameState);
+        Assert.Equal(UITween.TweenState.Hide, Game.Tween("SkipButton_Start"));
+        Assert.Equal(UITween.TweenState.Hide, Game.Tween("UIControl"));
+    }
+
+    [Fact]
     public void ClockCountsDownThroughTheStarTimesToTimeOut()
     {
-        Pro("SkipOpenning");
+        Pro("wait:6");
         Assert.InRange(R.time, 110, 120);
         Assert.Equal("01:20", R.uiCtrl.bestTime.text);
         Game.Do("wait:40");
@@ -74,7 +86,7 @@ public class IngameTests
     [Fact]
     public void DrivingIntoTheFinalPointWinsStarsAndCoins()
     {
-        Pro("SkipOpenning", "hold:Vertical=1:4", "wait:4");
+        Pro("wait:6", "hold:Vertical=1:4", "wait:4");
         Assert.True(R.isWin);
         Assert.Contains("LevelComplete", MasterAudio.soundHistory);
         Assert.True(R.uiCtrl.win.activeSelf);
@@ -95,18 +107,18 @@ public class IngameTests
     {
         Game.Start();
         Main.Sington().GetUserData().nowStars = 28;
-        Game.Do("OnProMode", "SkipOpenning", "hold:Vertical=1:4", "wait:4");
+        Game.Do("OnProMode", "wait:6", "hold:Vertical=1:4", "wait:4");
         Assert.Contains("NEW MODE UNLOCKED", Object.FindObjectOfType<InfoWindowsCtrl>().info.text);
         Assert.True(ModeInfo.GetSington().HasShowFreeModeUnlockDialog);
         Main.Sington().GetUserData().nowlevel = 40;
-        Game.Do("OnNextLevel");
+        Game.Do("OnNo", "OnNextLevel");
         Assert.Equal("Cover", Application.loadedLevelName);
     }
 
     [Fact]
     public void PauseCamerasMenuAndReset()
     {
-        Pro("SkipOpenning", "ShowPause");
+        Pro("wait:6", "ShowPause");
         Assert.Equal(0, Time.timeScale);
         Assert.Equal(UITween.TweenState.Show, Game.Tween("Pause"));
         Game.Do("HidePause");
@@ -128,14 +140,14 @@ public class IngameTests
         Game.Do("ShowPause", "OnReset");
         Assert.Equal("ingame", Application.loadedLevelName);
         Assert.Equal(CarParkGameRule.GameState.starting, R.gameState);
-        Game.Do("SkipOpenning", "ShowPause", "OnMenu");
+        Game.Do("wait:6", "ShowPause", "OnMenu");
         Assert.Equal("Cover", Application.loadedLevelName);
     }
 
     [Fact]
     public void CarDeadHoldsTheCameraAndFails()
     {
-        Pro("SkipOpenning");
+        Pro("wait:6");
         R.CarDead();
         Game.Do("wait:4");
         Assert.Equal("Accident!", R.uiCtrl.info.text);
@@ -211,7 +223,7 @@ public class IngameTests
     [Fact]
     public void MiniMapPlacesFollowsOpensAndCloses()
     {
-        Pro("SkipOpenning");
+        Pro("wait:6");
         MiniMap map = MiniMap.single;
         MiniMapPoint car = R.userCar.GetComponent<MiniMapPoint>();
         MiniMapPoint final = Find("FinalPoint").GetComponent<MiniMapPoint>();

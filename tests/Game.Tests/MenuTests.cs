@@ -59,6 +59,7 @@ public class MenuTests
         Assert.Equal(1, User.nowlevel);
         Assert.Equal(0, PlayerPrefs.GetInt(M.IsFreeMode));
         Host.LoadScene("Cover");
+        Game.Do("wait:1");
         Assert.Equal(new[] { "scene: Loading", "scene: Garage" }, Printed("scene", "OnProMode"));
     }
 

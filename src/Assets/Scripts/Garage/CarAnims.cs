@@ -6,6 +6,7 @@ public class CarAnims : MonoBehaviour
     public CarEyes carEyes;
     public Transform body;
     public GameObject boostEffect;
+    public float boostSpeed = 30f;
 
     Vector3 bodyPosition;
 
@@ -39,6 +40,11 @@ public class CarAnims : MonoBehaviour
 
     public void DoBoost(float time)
     {
+        RCCCarControllerV2 car = GetComponent<RCCCarControllerV2>();
+        if (car != null)
+        {
+            car.speed += boostSpeed;
+        }
         boostEffect.SetActive(true);
         DOTween.Kill(boostEffect);
         DOVirtual.DelayedCall(time, EndBoost, false).SetId(boostEffect);
