@@ -54,6 +54,10 @@ public class GarageTests
         Game.Do("OnWatchAdToUnlock");
         Assert.True(Dialog);
         Assert.False(g.GetNowCar().isunlcok);
+        Game.Do("drag:buyCarScroller=3");
+        Assert.Equal("Remove Ads", g.GetNowCar().buycarneedrealmoney);
+        Assert.True(g.claimCarButton.gameObject.activeSelf);
+        Assert.False(g.watchAdToUnlockCar.gameObject.activeSelf || g.cashBuyCarButton.gameObject.activeSelf || g.realMoneyBuyCarButton.gameObject.activeSelf);
     }
 
     [Fact]

@@ -211,8 +211,10 @@ public class IngameTests
         Assert.InRange(nos, 70, 140);
         MessageTrigger trigger = hand.GetComponent<MessageTrigger>();
         hand.checkPoint_Type = RandomObjectInHand.checkPointType.nos;
+        float speed = R.userCar.speed;
         NotificationCenter.DefaultCenter.PostNotification(trigger, "TriggerCheckPoint");
         Assert.True(R.userCar.GetComponent<CarAnims>().boostEffect.activeSelf);
+        Assert.True(R.userCar.speed > speed);
         hand.checkPoint_Type = RandomObjectInHand.checkPointType.gift;
         hand.itemIndex = 2;
         NotificationCenter.DefaultCenter.PostNotification(trigger, "TriggerCheckPoint");
@@ -302,5 +304,37 @@ public class IngameTests
         Assert.Equal(new[] { "Spalsh", "Cover", "Garage", "Loading", "ingame" }, SRScenes.All.Select(x => x.name));
         Assert.Contains(SRTags.MissionPoint, SRTags.All);
         Assert.Equal("Default", SRSortingLayers.Default.name);
+    }
+
+    [Fact]
+    public void GroundWaitsSkipsForeignTriggersAndLayersReachChildrenInStart()
+    {
+        Game.Start();
+        string[] boxes = { "Ground", "GroundTrigger", "Water" };
+        for (int i = 0; i < boxes.Length; i++)
+        {
+            BoxCollider box = new GameObject(boxes[i]).AddComponent<BoxCollider>();
+            box.isTrigger = i > 0;
+            box.transform.position = new Vector3(0, i, 0);
+        }
+        GameObject lamp = new GameObject("Lamp");
+        lamp.SetActive(false);
+        lamp.transform.position = new Vector3(0, 4, 0);
+        SetGroundPosition ground = lamp.AddComponent<SetGroundPosition>();
+        ground.groundLayer = ~0;
+        ground.groundDetectOffset = 10;
+        ground.delayTime = 1;
+        ground.setTOGroundStart = true;
+        GameObject child = new GameObject("Bulb");
+        child.transform.SetParent(lamp.transform);
+        SetGameObjectLayer layer = lamp.AddComponent<SetGameObjectLayer>();
+        layer.initInAwake = false;
+        lamp.SetActive(true);
+        Assert.Equal(0, child.layer);
+        Host.Step();
+        Assert.Equal(4, lamp.transform.position.y);
+        Assert.Equal(LayerMask.NameToLayer("Ground"), child.layer);
+        Game.Do("wait:1");
+        Assert.Equal(1.55f, lamp.transform.position.y, 3);
     }
 }
