@@ -63,6 +63,17 @@ static class GarageScene
         return ad;
     }
 
+    // the paint or wheel tab: its item buttons, its scroller and the list control that fills it
+    static T ItemBanner<T>(string kind, Transform canvas, ItemBuyButton.ItemType type, NewUnlockItem unlock, CarItemsView cell) where T : CarItemControl
+    {
+        Transform banner = Build.Tween(kind + "Banner", canvas).transform;
+        ItemList(kind + "List", banner, type, unlock);
+        T control = Build.Add<T>(kind + "ItemControl", banner);
+        control.scroller = Scroller(kind.ToLower() + "Scroller", banner);
+        control.cellPrefab = cell;
+        return control;
+    }
+
     public static void Garage()
     {
         Transform canvas = Build.Canvas().transform;
@@ -143,19 +154,10 @@ static class GarageScene
         unlock.price = Build.Text("Price", Build.Button("OnBuy", unlock.transform, unlock.OnBuy).transform);
         WatchAd(unlock.transform, unlock.gameObject, "OnWatched");
 
-        Transform paint = Build.Tween("PaintBanner", canvas).transform;
-        ItemList("PaintList", paint, ItemBuyButton.ItemType.paint, unlock);
-        g.paintScroller = Scroller("paintScroller", paint);
-        g.paintItemControl = Build.Add<PaintItemControl>("PaintItemControl", paint);
-        g.paintItemControl.scroller = g.paintScroller;
-        g.paintItemControl.cellPrefab = itemCell;
-
-        Transform wheel = Build.Tween("WheelBanner", canvas).transform;
-        ItemList("WheelList", wheel, ItemBuyButton.ItemType.wheel, unlock);
-        g.wheelScroller = Scroller("wheelScroller", wheel);
-        g.wheelControl = Build.Add<WheelItemControl>("WheelItemControl", wheel);
-        g.wheelControl.scroller = g.wheelScroller;
-        g.wheelControl.cellPrefab = itemCell;
+        g.paintItemControl = ItemBanner<PaintItemControl>("Paint", canvas, ItemBuyButton.ItemType.paint, unlock, itemCell);
+        g.paintScroller = g.paintItemControl.scroller;
+        g.wheelControl = ItemBanner<WheelItemControl>("Wheel", canvas, ItemBuyButton.ItemType.wheel, unlock, itemCell);
+        g.wheelScroller = g.wheelControl.scroller;
 
         Transform daily = Build.Tween("DailyBonus", canvas).transform;
         Build.Button("OnClaim", daily, daily.gameObject.AddComponent<DailyBonusControl>().OnClaim);
