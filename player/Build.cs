@@ -54,6 +54,16 @@ static class Build
         return t;
     }
 
+    // a second tween under a name the game moves, for what that move takes away: on the screen while the tween
+    // hides, out of reach while it shows or stands at its target
+    public static UITween Away(string name, Transform parent)
+    {
+        UITween t = Tween(name, parent);
+        t.hidePosition = Vector2.zero;
+        t.showPosition = t.targetPosition = OffScreen;
+        return t;
+    }
+
     public static GameObject Canvas(string name = "Canvas")
     {
         GameObject canvas = Go(name);

@@ -109,10 +109,7 @@ static class GarageScene
         g.wheelButton = Tab("WheelClick", canvas);
         g.ShuLine = Build.Image("ShuLine", canvas);
         // the lock panel slides in over the play button: while a car is locked, Play is out of reach
-        UITween playPanel = Build.Tween("CarLock", canvas);
-        playPanel.hidePosition = Vector2.zero;
-        playPanel.targetPosition = Build.OffScreen;
-        g.playButton = Build.Button("Play", playPanel.transform, g.Play).gameObject;
+        g.playButton = Build.Button("Play", Build.Away("CarLock", canvas).transform, g.Play).gameObject;
 
         Transform oil = Build.Tween("OilPanel", canvas).transform;
         Image[] bars = Bars(oil, "SpeedLevel", "SpeedMaxLevel", "HandlLevel", "HandlMaxLevel");
@@ -144,9 +141,10 @@ static class GarageScene
         g.handlMaxLevel2 = bars[3];
         g.NowLevel = bars[4];
         g.MaxLevel = bars[5];
-        g.upDateNeedMoney = Build.Text("UpDateNeedMoney", Build.Button("OnClickUpdate", upgrade, g.OnClickUpdate).transform);
-        g.fullDateNeedMoney = Build.Text("FullDateNeedMoney", Build.Button("OnFullUpdate", upgrade, g.OnFullUpdate).transform);
-        Build.Tween("UpgradeButton", upgrade);
+        // at the top level the upgrade buttons give way
+        Transform upgradeButtons = Build.Away("UpgradeButton", upgrade).transform;
+        g.upDateNeedMoney = Build.Text("UpDateNeedMoney", Build.Button("OnClickUpdate", upgradeButtons, g.OnClickUpdate).transform);
+        g.fullDateNeedMoney = Build.Text("FullDateNeedMoney", Build.Button("OnFullUpdate", upgradeButtons, g.OnFullUpdate).transform);
         Build.Tween("UIUpdate", upgrade);
 
         Transform unlockPanel = Build.Tween("WatchAdToUnlockItem", canvas).transform;

@@ -39,6 +39,7 @@ static class IngameScene
     static GameObject Panel(string name, Transform parent)
     {
         GameObject panel = Build.Tween(name, parent).gameObject;
+        panel.AddComponent<ScreenCover>();
         panel.SetActive(false);
         return panel;
     }
@@ -108,10 +109,7 @@ static class IngameScene
         rule.freeModeUnLockTip = Build.Text("FreeModeUnLockTip", ui, "Free mode unlocked!").gameObject;
 
         // the game shows this tween to take the controls away (CloseMobileControl) and hides it to give them back
-        UITween controls = Build.Tween("UIControl", ui);
-        controls.hidePosition = Vector2.zero;
-        controls.showPosition = Build.OffScreen;
-        Transform control = controls.transform;
+        Transform control = Build.Away("UIControl", ui).transform;
         rule.controlRoot = Build.Go("MobileCarControl", control);
         rule.controlRoot.AddComponent<DpadInputHelper>();
         Build.Add<DpadAxis>("Horizontal", rule.controlRoot.transform).AxisName = "Horizontal";
@@ -169,7 +167,7 @@ static class IngameScene
         Build.Tween("WatchAdToRewardInGame", over);
         Build.Tween("FreeModeResultPositionAdjust", over);
         Transform winButtons = Build.Tween("winOverButton", uiCtrl.win.transform).transform;
-        Build.Button("OnNextLevel", winButtons, rule.OnNextLevel);
+        Build.Button("OnNextLevel", Build.Away("FreeModeResultPositionAdjust", winButtons).transform, rule.OnNextLevel);
         Build.Button("OnMenu", winButtons, rule.OnMenu);
         Build.Button("OnReset", winButtons, rule.OnReset);
 

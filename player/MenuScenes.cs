@@ -106,7 +106,8 @@ static class MenuScenes
 
         Build.Button("Sake", lockMap, select.Sake);
         Build.Button("OnBack", canvas, select.OnBack);
-        Build.Button("OnNext", canvas, select.OnNext);
+        // a locked map's lock button stands where Next would
+        Build.Button("OnNext", Build.Away("LockMapButton", canvas).transform, select.OnNext);
     }
 
     public static void Loading()
@@ -119,6 +120,7 @@ static class MenuScenes
     public static GameObject Dialog()
     {
         InfoWindowsCtrl w = Build.Add<InfoWindowsCtrl>("Dialog");
+        w.gameObject.AddComponent<ScreenCover>();
         w.messFunction = w.noFunction = w.watchadFunction = w.backcall = string.Empty;
         w.body = Build.Go("Body", w.transform).transform;
         w.bgImage = TweenOn(Build.Image("BGImage", w.body).gameObject);

@@ -56,58 +56,82 @@ public static class Program
                 return;
             case "hold":
                 string[] axis = parts[1].Split('=');
-                DpadAxis pad = Array.Find(Object.FindObjectsOfType<DpadAxis>(), p => p.AxisName == axis[0] && OnScreen(p));
-                if (pad == null)
+                DpadAxis pad = Reach<DpadAxis>(p => p.AxisName == axis[0], arg);
+                if (pad != null)
                 {
-                    Host.Print("no " + axis[0] + " control on the screen");
-                    Play(Number(parts[2]));
-                    return;
+                    pad.LastFingerId = 0;
+                    CrossPlatformInputManager.SetAxis(axis[0], Number(axis[1]));
                 }
-                pad.LastFingerId = 0;
-                CrossPlatformInputManager.SetAxis(axis[0], Number(axis[1]));
                 Play(Number(parts[2]));
-                pad.TryRelease(0);
+                if (pad != null)
+                {
+                    pad.TryRelease(0);
+                }
                 return;
             case "drag":
                 string[] drag = parts[1].Split('=');
-                GameObject.Find(drag[0]).GetComponent<EnhancedScroller>().EndDragAt(int.Parse(drag[1]));
+                EnhancedScroller scroller = Reach<EnhancedScroller>(s => s.name == drag[0], arg);
+                if (scroller != null)
+                {
+                    scroller.EndDragAt(int.Parse(drag[1]));
+                }
                 break;
             case "tap":
-                foreach (IPointerDownHandler handler in GameObject.Find(parts[1]).GetComponents<IPointerDownHandler>())
+                MonoBehaviour tapped = Reach<MonoBehaviour>(m => m.name == parts[1] && m is IPointerDownHandler, arg);
+                if (tapped != null)
                 {
-                    handler.OnPointerDown(new PointerEventData(null));
+                    ((IPointerDownHandler)tapped).OnPointerDown(new PointerEventData(null));
                 }
                 break;
             default:
-                Press(parts[0], parts.Length > 1 ? int.Parse(parts[1]) : 1);
+                int nth = parts.Length > 1 ? int.Parse(parts[1]) : 1;
+                Button button = Reach<Button>(b => b.name == parts[0] && b.interactable && --nth == 0, arg);
+                if (button != null)
+                {
+                    button.onClick.Invoke();
+                }
                 break;
         }
         Play(3);
     }
 
-    // a person presses what is on the screen: buttons parked far off it, or in a hidden panel, are out of reach
-    static void Press(string name, int nth)
+    // a person reaches only what is on the screen (hidden panels are parked far below it) and, while a panel
+    // covers the screen, only what is inside the topmost one
+    static T Reach<T>(Predicate<T> wanted, string arg) where T : Component
     {
-        List<string> names = new List<string>();
-        foreach (Button button in Object.FindObjectsOfType<Button>())
+        ScreenCover cover = Array.FindLast(Object.FindObjectsOfType<ScreenCover>(), OnScreen);
+        foreach (T c in Object.FindObjectsOfType<T>())
         {
-            if (!OnScreen(button))
+            if (Reachable(c, cover) && wanted(c))
             {
-                continue;
-            }
-            names.Add(button.name);
-            if (button.name == name && button.interactable && --nth == 0)
-            {
-                button.onClick.Invoke();
-                return;
+                return c;
             }
         }
-        Host.Print("no button " + name + " here; buttons: " + string.Join(", ", names));
+        List<string> buttons = new List<string>();
+        foreach (Button b in Object.FindObjectsOfType<Button>())
+        {
+            if (Reachable(b, cover))
+            {
+                buttons.Add(b.name);
+            }
+        }
+        Host.Print("out of reach: " + arg + "; buttons on the screen: " + string.Join(", ", buttons));
+        return null;
+    }
+
+    static bool Reachable(Component c, ScreenCover cover)
+    {
+        return OnScreen(c) && (cover == null || Inside(c.transform, cover.transform));
     }
 
     static bool OnScreen(Component c)
     {
         return c.transform.position.y > -10000;
+    }
+
+    static bool Inside(Transform t, Transform panel)
+    {
+        return t == panel || (t.parent != null && Inside(t.parent, panel));
     }
 
     static float Number(string text)
@@ -148,4 +172,9 @@ public static class Program
             Host.Print("coins: " + coins);
         }
     }
+}
+
+// Host part (player): marks a panel that covers the screen while it shows (a Unity panel's full-screen raycast target)
+public class ScreenCover : MonoBehaviour
+{
 }

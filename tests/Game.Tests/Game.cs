@@ -8,13 +8,13 @@ using Xunit;
 
 static class Game
 {
-    // what the engine logs when game code throws (Unity logs it and goes on): no test may leave one
-    public static List<string> Exceptions = new List<string>();
+    // what the engine logs when game code throws (Unity logs it and goes on), and presses the screen did not offer
+    public static List<string> Problems = new List<string>();
 
     public static void Start(string scene = "Cover")
     {
-        Exceptions.Clear();
-        Host.output = line => { if (line.StartsWith("exception:")) Exceptions.Add(line); };
+        Problems.Clear();
+        Host.output = line => { if (line.StartsWith("exception:") || line.StartsWith("out of reach:")) Problems.Add(line); };
         Program.Start(scene);
     }
 
@@ -23,8 +23,15 @@ static class Game
         foreach (string arg in args)
         {
             Program.Do(arg);
-            Assert.Empty(Exceptions);
+            Assert.Empty(Problems);
         }
+    }
+
+    public static void OutOfReach(string arg)
+    {
+        Program.Do(arg);
+        Assert.Single(Problems, p => p.StartsWith("out of reach: " + arg + ";"));
+        Problems.Clear();
     }
 
     public static UITween.TweenState Tween(string name)

@@ -42,6 +42,7 @@ public class GarageTests
         Host.Step();
         Assert.True(g.carShows[1].activeSelf && !g.carShows[0].activeSelf);
         Assert.True(g.carShows[1].GetComponent<CarAnims>().carEyes.transform.localScale.y < 1f);
+        Assert.NotEqual(Vector3.one, g.carShows[1].GetComponent<CarAnims>().body.localScale);
         Assert.Contains("SOSO2", MasterAudio.soundHistory);
         Game.Do("wait:1");
         Assert.Equal(UITween.TweenState.Target, Game.Tween("CarLock"));
@@ -54,7 +55,7 @@ public class GarageTests
         Game.Do("OnWatchAdToUnlock");
         Assert.True(Dialog);
         Assert.False(g.GetNowCar().isunlcok);
-        Game.Do("drag:buyCarScroller=3");
+        Game.Do("Close", "drag:buyCarScroller=3");
         Assert.Equal("Remove Ads", g.GetNowCar().buycarneedrealmoney);
         Assert.True(g.claimCarButton.gameObject.activeSelf);
         Assert.False(g.watchAdToUnlockCar.gameObject.activeSelf || g.cashBuyCarButton.gameObject.activeSelf || g.realMoneyBuyCarButton.gameObject.activeSelf);
@@ -102,14 +103,16 @@ public class GarageTests
         Assert.Contains("upgrade", MasterAudio.soundHistory);
         Game.Do("OnClickUpdate", "OnClickUpdate", "OnClickUpdate");
         Assert.Equal(UITween.TweenState.Hide, Game.Tween("UpgradeButton"));
+        Game.Money = 0;
         Game.Do("OnClickUpdate");
+        Assert.Equal(4, g.GetNowCar().nowLevel);
+        Assert.True(Dialog);
+        Game.Money = money;
+        Game.Do("OnNo", "OnClickUpdate");
         Assert.Equal(5, g.GetNowCar().nowLevel);
         Assert.Equal(UITween.TweenState.Show, Game.Tween("UpgradeButton"));
         Assert.Equal(UITween.TweenState.Show, Game.Tween("UIUpdate"));
-        Game.Money = 0;
-        Game.Do("OnClickUpdate");
-        Assert.Equal(5, g.GetNowCar().nowLevel);
-        Assert.True(Dialog);
+        Game.OutOfReach("OnClickUpdate");
     }
 
     [Fact]
@@ -157,14 +160,16 @@ public class GarageTests
         Game.Do("OnClick:3", "OnBuy");
         Assert.False(g.GetNowCar().paint_list[2].isunlcok);
         Assert.True(Dialog);
+        Game.Do("OnYes");
+        Assert.Equal(1, WidgetManager.Instance.nowStackSize);
     }
 
     [Fact]
     public void PlayInProModeShowsTheLevelPanel()
     {
         Garage g = Open();
-        Game.Do("drag:buyCarScroller=1", "Play");
-        Assert.Equal("car1", Main.Sington().GetUserData().nowcar);
+        Game.Do("drag:buyCarScroller=1");
+        Game.OutOfReach("Play");
         Game.Do("BuyCar", "Play");
         Assert.Equal(g.GetNowCar().Key, Main.Sington().GetUserData().nowcar);
         Assert.Equal(UITween.TweenState.Show, Game.Tween("LevelAndScenePanel"));

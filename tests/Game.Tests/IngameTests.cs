@@ -81,6 +81,8 @@ public class IngameTests
         Assert.Equal("Time Out!", R.uiCtrl.info.text);
         Assert.True(R.uiCtrl.fail.activeSelf);
         Assert.Equal(0, Time.timeScale);
+        Game.OutOfReach("ShowPause");
+        Game.OutOfReach("hold:Vertical=1:1");
     }
 
     [Fact]
@@ -103,15 +105,19 @@ public class IngameTests
     }
 
     [Fact]
-    public void TheLastLevelLeadsToTheCoverAndTheUnlockDialogShowsOnce()
+    public void TheUnlockDialogShowsOnceAndTheLastLevelLeadsToTheCover()
     {
-        Game.Start();
+        Pro("wait:6");
         Main.Sington().GetUserData().nowStars = 28;
-        Game.Do("OnProMode", "wait:6", "hold:Vertical=1:4", "wait:4");
-        Assert.Contains("NEW MODE UNLOCKED", Object.FindObjectOfType<InfoWindowsCtrl>().info.text);
-        Assert.True(ModeInfo.GetSington().HasShowFreeModeUnlockDialog);
         Main.Sington().GetUserData().nowlevel = 40;
-        Game.Do("OnNo", "OnNextLevel");
+        NotificationCenter.DefaultCenter.PostNotification(R, "MissionComplete");
+        Game.Do("wait:6");
+        Assert.Contains("NEW MODE UNLOCKED", Object.FindObjectOfType<InfoWindowsCtrl>().info.text);
+        Game.Do("OnNo");
+        R.CheckFreemodeUnlock();
+        Host.Step();
+        Assert.Null(Object.FindObjectOfType<InfoWindowsCtrl>());
+        Game.Do("OnNextLevel");
         Assert.Equal("Cover", Application.loadedLevelName);
     }
 
@@ -175,6 +181,7 @@ public class IngameTests
         Assert.Equal(new Vector3(0, 3, 0), R.userCar.transform.position);
         Assert.Equal(UITween.TweenState.Show, Game.Tween("FreeModeTip"));
         Assert.Equal("Freemode", Playlist);
+        Assert.Equal("Freemode2", R.PlayNextMuisc(1));
         Assert.True(R.carMainTrigger.activeSelf);
         Game.Do("wait:4");
         Assert.Equal(UITween.TweenState.Hide, Game.Tween("FreeModeTip"));
@@ -191,6 +198,7 @@ public class IngameTests
         Game.Do("OnYes");
         Assert.Equal("40", R.uiCtrl.winTexts[0].text);
         Assert.Equal("x4,x10", R.uiCtrl.winTexts[2].text);
+        Game.OutOfReach("OnNextLevel");
         Assert.Equal(1, PlayerPrefs.GetInt("CarSpwanPointIndex"));
         Game.Do("OnMenu", "OnFreeMode", "Play");
         Assert.Equal(new Vector3(0, 3, 100), R.userCar.transform.position);
@@ -202,13 +210,15 @@ public class IngameTests
         Free();
         RandomObjectInHand hand = Find("CheckPoint1").GetComponent<RandomObjectInHand>();
         Random.InitState(3);
-        int nos = 0;
+        int nos = 0, items = 0;
         for (int i = 0; i < 500; i++)
         {
             hand.ChangeObject();
             nos += hand.checkPoint_Type == RandomObjectInHand.checkPointType.nos ? 1 : 0;
+            items += hand.checkPoint_Type == RandomObjectInHand.checkPointType.gift && hand.itemIndex >= 0 ? 1 : 0;
         }
         Assert.InRange(nos, 70, 140);
+        Assert.InRange(items, (500 - nos) * hand.pesent / 100 - 40, (500 - nos) * hand.pesent / 100 + 40);
         MessageTrigger trigger = hand.GetComponent<MessageTrigger>();
         hand.checkPoint_Type = RandomObjectInHand.checkPointType.nos;
         float speed = R.userCar.speed;
@@ -277,6 +287,8 @@ public class IngameTests
         Assert.True(Find("Rain").activeSelf);
         Game.Do("hold:Vertical=1:8");
         Assert.False(Object.FindObjectOfType<SceneChanger>().rain.activeSelf);
+        Game.Do("hold:Vertical=1:8");
+        Assert.True(Object.FindObjectOfType<SceneChanger>().rain.activeSelf);
         Assert.True(Find("BusStop").GetComponent<HandUP>().HandUpFlag);
     }
 

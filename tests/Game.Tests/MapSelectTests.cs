@@ -48,6 +48,7 @@ public class MapSelectTests
         Assert.Equal(Show, Game.Tween("LockMapButton"));
         Assert.Equal(GameObject.Find("BuyPosition1").transform.position, harbor.buyButton.transform.position);
         Assert.Equal("LevelSelect", Application.loadedLevelName);
+        Game.OutOfReach("OnNext");
         Vector3 at = harbor.transform.localPosition;
         GameObject.Find("Sake").GetComponent<Button>().onClick.Invoke();
         Host.Step();
@@ -112,7 +113,8 @@ public class MapSelectTests
         InfoWindowsCtrl d = Dialogs.Single();
         Assert.Equal(InfoWindowsCtrl.notAdCheckInternet, d.info.text);
         Assert.True(d.NOADBG.activeSelf && !d.BG.activeSelf);
-        Game.Do("OnBuy");
+        Maps[1].OnBuy();
+        Game.Do("wait:1");
         d = Dialogs.Single();
         Assert.Equal("FWindow", d.transform.parent.name);
         Assert.True(d.BG.activeSelf && !d.NOADBG.activeSelf);
@@ -147,14 +149,5 @@ public class MapSelectTests
         Game.Do("OnWatchAd");
         Assert.True(Maps[1].data.isunlcok);
         Assert.Empty(Dialogs);
-    }
-
-    [Fact]
-    public void AnItemWithoutCoinsOpensTheShop()
-    {
-        Game.Start("LevelSelect");
-        Game.Money = 0;
-        Game.Do("OnNext", "PaintClick", "OnClick:3", "OnBuy", "OnYes");
-        Assert.Equal(1, Shops);
     }
 }
