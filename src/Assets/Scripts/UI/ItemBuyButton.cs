@@ -62,7 +62,6 @@ public class ItemBuyButton : MonoBehaviour {
 	}
 
 	void ChangeData(ItemBuyButton item, bool isSound){
-		datalist.CheckSelect (item);
 		datalist.NowItemIndex = item.nowIndex;
 		GDECarData car = Garage.single.GetNowCar ();
 		if (item.type == ItemType.paint)
