@@ -107,6 +107,7 @@ static class IngameScene
         Build.Tween("FreeModeTip", rule.freeModeShow.transform);
         rule.Fly = Build.Button("OnResetPosition", ui, rule.OnResetPosition).gameObject;
         rule.freeModeUnLockTip = Build.Text("FreeModeUnLockTip", ui, "Free mode unlocked!").gameObject;
+        rule.freeModeUnLockTip.SetActive(false);
 
         // the game shows this tween to take the controls away (CloseMobileControl) and hides it to give them back
         Transform control = Build.Away("UIControl", ui).transform;

@@ -108,10 +108,12 @@ public class IngameTests
     public void TheUnlockDialogShowsOnceAndTheLastLevelLeadsToTheCover()
     {
         Pro("wait:6");
+        Assert.False(R.freeModeUnLockTip.activeSelf);
         Main.Sington().GetUserData().nowStars = 28;
         Main.Sington().GetUserData().nowlevel = 40;
         NotificationCenter.DefaultCenter.PostNotification(R, "MissionComplete");
         Game.Do("wait:6");
+        Assert.True(R.freeModeUnLockTip.activeSelf);
         Assert.Contains("NEW MODE UNLOCKED", Object.FindObjectOfType<InfoWindowsCtrl>().info.text);
         Game.Do("OnNo");
         R.CheckFreemodeUnlock();
@@ -119,6 +121,11 @@ public class IngameTests
         Assert.Null(Object.FindObjectOfType<InfoWindowsCtrl>());
         Game.Do("OnNextLevel");
         Assert.Equal("Cover", Application.loadedLevelName);
+        Assert.Equal(UITween.TweenState.Show, Game.Tween("FreeModeUnlockTip"));
+        int coins = Game.Money;
+        Game.Do("OnFreeMode");
+        Assert.Equal("Garage", Application.loadedLevelName);
+        Assert.Equal(coins, Game.Money);
     }
 
     [Fact]

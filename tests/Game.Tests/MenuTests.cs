@@ -47,6 +47,8 @@ public class MenuTests
         Assert.Equal(Hide, Game.Tween("Setting"));
         Game.Do("OnSetting", "OnCloseSetting");
         Assert.Equal(Hide, Game.Tween("Setting"));
+        Game.Do("OnSetting");
+        Assert.Equal(Show, Game.Tween("Setting"));
     }
 
     [Fact]

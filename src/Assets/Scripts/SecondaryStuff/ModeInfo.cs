@@ -84,7 +84,7 @@ public class ModeInfo : MonoBehaviour
 
     public bool UnlockFreeMode()
     {
-        if (PlayerPrefs.GetInt(FreeModeIsUnLock) == 1)
+        if (PlayerPrefs.GetInt(FreeModeIsUnLock) == 1 || CanAutoMaticUnlockFreeMode())
         {
             return true;
         }
