@@ -39,7 +39,7 @@ public static class Program
 
     public static void Play(float seconds)
     {
-        for (float t = 0; t < seconds; t += Host.frameTime)
+        for (int i = Mathf.CeilToInt(seconds / Host.frameTime - 1e-3f); i > 0; i--)
         {
             Host.Step();
             Watch();

@@ -36,7 +36,9 @@ namespace UnityEngine
             get
             {
                 Vector3 s = transform.lossyScale;
-                return new Bounds(transform.position + Vector3.Scale(center, s), new Vector3(Mathf.Abs(size.x * s.x), Mathf.Abs(size.y * s.y), Mathf.Abs(size.z * s.z)));
+                Quaternion q = transform.rotation;
+                Vector3 x = q * new Vector3(size.x * s.x, 0, 0), y = q * new Vector3(0, size.y * s.y, 0), z = q * new Vector3(0, 0, size.z * s.z);
+                return new Bounds(transform.position + q * Vector3.Scale(center, s), new Vector3(Mathf.Abs(x.x) + Mathf.Abs(y.x) + Mathf.Abs(z.x), Mathf.Abs(x.y) + Mathf.Abs(y.y) + Mathf.Abs(z.y), Mathf.Abs(x.z) + Mathf.Abs(y.z) + Mathf.Abs(z.z)));
             }
         }
     }

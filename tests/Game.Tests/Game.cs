@@ -27,6 +27,13 @@ static class Game
         }
     }
 
+    // a press right after the last one, without the three seconds the player lets pass
+    public static void Press(string button)
+    {
+        Object.FindObjectsOfType<UnityEngine.UI.Button>().First(b => b.name == button).onClick.Invoke();
+        Host.Step();
+    }
+
     public static void OutOfReach(string arg)
     {
         Program.Do(arg);

@@ -1,6 +1,7 @@
 // Tests of a level round in pro and free mode (issue 9), the mini map and the world behaviours (issue 10)
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using TypeSafe;
 using DarkTonic.MasterAudio;
 using UnityStandardAssets.CrossPlatformInput;
@@ -73,7 +74,9 @@ public class IngameTests
         Pro("wait:6");
         Assert.InRange(R.time, 110, 120);
         Assert.Equal("01:20", R.uiCtrl.bestTime.text);
+        float time = R.time;
         Game.Do("wait:40");
+        Assert.Equal(time - 40, R.time, 3);
         Assert.Equal("00:40", R.uiCtrl.bestTime.text);
         Assert.Equal(UITween.TweenState.Hide, Game.Tween("BestStar3"));
         Assert.Equal(UITween.TweenState.Show, Game.Tween("BestStar2"));
@@ -102,6 +105,16 @@ public class IngameTests
         Game.Do("OnNextLevel");
         Assert.Equal(2, Main.Sington().GetUserData().nowlevel);
         Assert.Equal("Garage", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void ATurnedBusWinsWhenItsNoseReachesTheFinalPoint()
+    {
+        Pro("wait:6");
+        R.userCar.transform.eulerAngles = new Vector3(0, 90, 0);
+        R.userCar.transform.position = new Vector3(9, 3, 40);
+        Game.Do("wait:0.1");
+        Assert.True(R.isWin);
     }
 
     [Fact]
@@ -137,6 +150,12 @@ public class IngameTests
         Game.Do("HidePause");
         Assert.Equal(1, Time.timeScale);
         Assert.False(R.uiCtrl.pause.activeSelf);
+        Game.Do("ShowPause");
+        Game.Press("HidePause");
+        Game.Press("ShowPause");
+        Game.Do("wait:1");
+        Assert.True(R.uiCtrl.pause.activeSelf);
+        Game.Do("HidePause");
         Game.Do("CameraNextChange");
         Assert.Equal("FristCamera", R.followCamera.nowFollowData.name);
         Assert.Equal(UITween.TweenState.Hide, Game.Tween("UIBusInfo"));
@@ -204,11 +223,16 @@ public class IngameTests
         Assert.Contains("exit this mode", Object.FindObjectOfType<InfoWindowsCtrl>().info.text);
         Game.Do("OnYes");
         Assert.Equal("40", R.uiCtrl.winTexts[0].text);
+        Assert.Equal(540, Game.Money);
         Assert.Equal("x4,x10", R.uiCtrl.winTexts[2].text);
         Game.OutOfReach("OnNextLevel");
         Assert.Equal(1, PlayerPrefs.GetInt("CarSpwanPointIndex"));
-        Game.Do("OnMenu", "OnFreeMode", "Play");
+        Game.Do("OnMenu", "OnFreeMode");
+        Game.Press("Play");
+        Game.Do("wait:1.5");
         Assert.Equal(new Vector3(0, 3, 100), R.userCar.transform.position);
+        Game.Press("OnResetPosition");
+        Assert.Equal(100, R.userCar.transform.position.z, 1);
     }
 
     [Fact]
@@ -236,7 +260,10 @@ public class IngameTests
         hand.itemIndex = 2;
         NotificationCenter.DefaultCenter.PostNotification(trigger, "TriggerCheckPoint");
         Assert.True(R.uiCtrl.giftItems[2].activeSelf && !R.uiCtrl.giftItems[0].activeSelf);
-        Assert.Equal(2, FreeModeCheckPointManager.single.triggerInCount);
+        hand.checkPoint_Type = RandomObjectInHand.checkPointType.oil;
+        NotificationCenter.DefaultCenter.PostNotification(trigger, "TriggerCheckPoint");
+        Assert.False(R.uiCtrl.giftItems[2].activeSelf);
+        Assert.Equal(3, FreeModeCheckPointManager.single.triggerInCount);
     }
 
     [Fact]
@@ -247,6 +274,8 @@ public class IngameTests
         MiniMapPoint car = R.userCar.GetComponent<MiniMapPoint>();
         MiniMapPoint final = Find("FinalPoint").GetComponent<MiniMapPoint>();
         Assert.Equal(2, map.points.Count);
+        Image ground = map.map.gameObject.GetComponentsInChildren<Image>(true).Single(i => i.name == "Ground");
+        Assert.Equal(400 * map.scale, ground.GetComponent<RectTransform>().sizeDelta.x * ground.transform.lossyScale.x / map.map.lossyScale.x, 1);
         R.userCar.transform.position = new Vector3(10, 3, 20);
         R.userCar.transform.eulerAngles = new Vector3(0, 90, 0);
         Host.Step();
@@ -265,11 +294,17 @@ public class IngameTests
         Assert.True(final.inMiniMapUI.transform.position.y <= map.limits[0].position.y + 0.01f);
         Game.Do("OnClose");
         Assert.Equal(1, Time.timeScale);
+        TimeManager.scale = 0.5f;
+        Game.Do("tap:MiniMap", "OnClose");
+        Assert.Equal(0.5f, Time.timeScale);
         Assert.Equal(new Vector2(160, 160), map.GetComponent<RectTransform>().sizeDelta);
         Assert.Same(map.GetGroupItemParent("Missions"), map.GetGroupItemParent("Missions"));
         Assert.Equal(map.mapImageRoot.parent, map.GetGroupItemParent("Missions").parent);
         final.enabled = false;
         Assert.Single(map.points);
+        Find("Ground").GetComponent<MiniMapKuai>().enabled = false;
+        Host.Step();
+        Assert.DoesNotContain(map.map.gameObject.GetComponentsInChildren<Transform>(true), t => t.name == "FinalPoint" || t.name == "Ground");
     }
 
     [Fact]

@@ -82,6 +82,8 @@ public class MenuTests
         Assert.Equal(new[] { "Buy" }, MasterAudio.soundHistory);
         Assert.Equal(Hide, Game.Tween("FreeModePanel"));
         Assert.True(C.nomalFreemodeImage.activeSelf && !C.LockFreemodeImage.activeSelf);
+        Assert.Equal(Show, Game.Tween("FreeModeUnlockTip"));
+        Assert.True(Object.FindObjectOfType<FreeModeLockInfo>().tip.activeSelf);
     }
 
     [Theory]
@@ -122,6 +124,11 @@ public class MenuTests
         Assert.Equal("Cover", Application.loadedLevelName);
         Game.Do("OnHelp", "OnPlay");
         Assert.Equal("LevelSelect", Application.loadedLevelName);
+        Game.Start();
+        Game.Press("OnHelp");
+        Game.Press("OnProMode");
+        Game.Do("wait:3");
+        Assert.Equal("ingame", Application.loadedLevelName);
     }
 
     [Fact]

@@ -6,6 +6,7 @@ public static class ChangeScene
     // the screen fades out for half the time, then the scene loads
     public static void StartChange(string scene, float time)
     {
-        DOVirtual.DelayedCall(time * 0.5f, () => Application.LoadLevel(scene), true);
+        DOTween.Kill("ChangeScene");
+        DOVirtual.DelayedCall(time * 0.5f, () => Application.LoadLevel(scene), true).SetId("ChangeScene");
     }
 }

@@ -8,6 +8,7 @@ public class Loading : MonoBehaviour
 
     public static void LoadScene(string scene, string loadingScene)
     {
+        DG.Tweening.DOTween.Kill("ChangeScene");
         target = scene;
         Application.LoadLevel(loadingScene);
     }

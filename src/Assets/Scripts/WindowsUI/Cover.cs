@@ -215,6 +215,8 @@ public class Cover : ZallalinComponent
         PlayerPrefs.SetInt(ModeInfo.GetSington().FreeModeIsUnLock, 1);
         HideFreePanel();
         CheckFreeModeIsUnlock();
+        CheckShowFreeModeUnlockTip();
+        foreach (FreeModeLockInfo info in FindObjectsOfType<FreeModeLockInfo>()) info.Start();
     }
 
     public void OnTestBuy()

@@ -70,6 +70,7 @@ public class MiniMap : MonoBehaviour,IPointerDownHandler {
     Vector2 oldSize;
 
     bool isOpen;
+    float timeScaleBeforeOpen = 1;
 
 
     RectTransform _rectTransform;
@@ -171,7 +172,10 @@ public class MiniMap : MonoBehaviour,IPointerDownHandler {
             .SetUpdate(true);
         
         if(setTimeScale)
-        TimeManager.scale = 0;
+        {
+            timeScaleBeforeOpen = TimeManager.scale;
+            TimeManager.scale = 0;
+        }
 
         ToggleCloseFlag(isOpen);
         ToggleOpenFlag(!isOpen);
@@ -286,7 +290,8 @@ public class MiniMap : MonoBehaviour,IPointerDownHandler {
             closeButton.gameObject.SetActive(false);
         }
 
-        TimeManager.scale = 1;
+        if (setTimeScale)
+            TimeManager.scale = timeScaleBeforeOpen;
 
 
 
@@ -387,7 +392,7 @@ public class MiniMap : MonoBehaviour,IPointerDownHandler {
         {
             if (points[a] == miniPoint)
             {
-                Destroy(points[a].inMiniMapUI);
+                Destroy(points[a].inMiniMapUI.gameObject);
                 points.RemoveAt(a);
 
 
@@ -406,11 +411,11 @@ public class MiniMap : MonoBehaviour,IPointerDownHandler {
 
         miniMapKuai.inMiniMapUI.sprite = miniMapKuai.mapSprite;
 
-        point.transform.SetParent( map);
+        point.transform.SetParent(mapImageRoot);
 
         miniMapKuai.inMiniMapUI.GetComponent<RectTransform>().sizeDelta = new Vector2(miniMapKuai.size, miniMapKuai.size);
         point.transform.localScale = Vector3.one;
-        point.transform.localPosition = new Vector3(miniMapKuai.transform.position.x, miniMapKuai.transform.position.z);
+        point.transform.localPosition = new Vector3(miniMapKuai.transform.position.x + centeroffset.x, miniMapKuai.transform.position.z + centeroffset.y);
         point.transform.localEulerAngles =
             new Vector3(0, 0, -miniMapKuai.transform.eulerAngles.y);
 

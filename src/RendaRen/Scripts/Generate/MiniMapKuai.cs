@@ -17,7 +17,7 @@ public class MiniMapKuai : MonoBehaviour
 	
 	void Start ()
 	{
-		if(MiniMap.single!=null)
+		if(MiniMap.single!=null && inMiniMapUI==null)
 			MiniMap.single.AddMapKuai(this);
 	}
 

@@ -643,6 +643,7 @@ public class CarParkGameRule : MonoBehaviour
         {
             int count = FreeModeCheckPointManager.single.triggerInCount;
             int ratio = Main.Sington().GetUserData().freeModeCheckPointReward;
+            Main.Sington().GetUserData().money += count * ratio;
             DOVirtual.DelayedCall(0.5f, () =>
             {
                 uiCtrl.SetWinInfo(count * ratio,

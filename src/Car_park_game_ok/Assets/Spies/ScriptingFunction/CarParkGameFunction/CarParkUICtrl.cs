@@ -53,6 +53,7 @@ public class CarParkUICtrl : MonoBehaviour
     public void ShowReward(int money)
     {
         Main.Sington().GetUserData().money += money;
+        foreach (GameObject item in giftItems) item.SetActive(false);
         Flash(rewardText, "+" + money);
     }
 
@@ -65,12 +66,14 @@ public class CarParkUICtrl : MonoBehaviour
 
     public void FreeModeOilReward(float percent)
     {
+        foreach (GameObject item in giftItems) item.SetActive(false);
         Main.Sington().GetUserData().gameOil = Mathf.Min(100, Main.Sington().GetUserData().gameOil + percent);
         Flash(rewardText, "Oil +" + percent + "%");
     }
 
     void Open(GameObject panel)
     {
+        DOTween.Kill(panel);
         panel.SetActive(true);
         panel.GetComponent<UITween>().Show();
     }
@@ -93,7 +96,7 @@ public class CarParkUICtrl : MonoBehaviour
     public void ClosePause()
     {
         UITween.HideTween("Pause");
-        DOVirtual.DelayedCall(0.5f, () => pause.SetActive(false));
+        DOVirtual.DelayedCall(0.5f, () => pause.SetActive(false)).SetId(pause);
     }
 
     public void SetWinInfo(int starMoney, int timeMoney, string starInfo, string timeInfo, int peopleMoney)

@@ -5,7 +5,7 @@ public class EasyTrafficSystem : MonoBehaviour
     public Vector3 oldCarPosition;
     public Vector3 oldCarAngle;
     public float recordInterval = 2;
-    float timer;
+    float timer = float.MaxValue;
 
     void Update()
     {
