@@ -72,7 +72,7 @@ public class GarageTests
         Game.Do("BuyCar");
         Assert.True(g.GetNowCar().isunlcok);
         Assert.Equal(money - g.GetNowCar().money, Game.Money);
-        Assert.Equal(new[] { "Buy", "UnlockCar_" + (g.GetNowCar().number + 1) }, MasterAudio.soundHistory.Where(s => s != "SOSO2"));
+        Assert.Equal(new[] { "Buy", "UnlockCar_2" }, MasterAudio.soundHistory.Where(s => s != "SOSO2"));
         Assert.Equal(UITween.TweenState.Hide, Game.Tween("CarLock"));
     }
 
@@ -84,6 +84,7 @@ public class GarageTests
         Game.Do("drag:buyCarScroller=1", "BuyCar");
         Assert.False(g.GetNowCar().isunlcok);
         Assert.True(Dialog);
+        Assert.Empty(GoogleAnalyticsV4.getInstance().events);
         Game.Do("OnYes");
         Assert.Equal(1, WidgetManager.Instance.nowStackSize);
     }
@@ -200,5 +201,12 @@ public class GarageTests
         Host.LoadScene("Garage");
         Game.Do("wait:3");
         Assert.Equal(UITween.TweenState.Hide, Game.Tween("DailyBonus"));
+        Game.Start();
+        Game.Do("OnFreeMode", "BuyFreeMode");
+        Game.Press("OnFreeMode");
+        Game.Do("wait:1");
+        Game.Press("OnBack");
+        Game.Do("wait:3", "OnFreeMode");
+        Assert.Equal(UITween.TweenState.Show, Game.Tween("DailyBonus"));
     }
 }

@@ -99,7 +99,7 @@ public class Garage : ZallalinComponent {
 		FreashPage ();
 
 		DOVirtual.DelayedCall(2f, delegate {
-			if (DailyBonusControl.TodayIsFirstEnterGame()) {
+			if (this != null && DailyBonusControl.TodayIsFirstEnterGame()) {
 				FindObjectOfType<TopBarW>().OnDailyClick();
 			}
 		});
@@ -444,11 +444,10 @@ public class Garage : ZallalinComponent {
 			cars[nowCar].isunlcok = true;
 			FreashPage();
 			PlayBuyCarSound();
+			GoogleAnalyticsV4.getInstance().LogEvent("UnlockCarby coins", Application.loadedLevelName, string.Empty, 0);
 		} else {
 			InfoWindowsCtrl.AddInfo(this.gameObject, InfoWindowsCtrl.notEnoughtMoney, "GoShop",false, string.Empty, string.Empty);
 		}
-
-		GoogleAnalyticsV4.getInstance().LogEvent("UnlockCarby coins", Application.loadedLevelName, string.Empty, 0);
 	}
 
 	public void PlayBuyCarSound()
