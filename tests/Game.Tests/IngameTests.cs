@@ -86,6 +86,12 @@ public class IngameTests
         Assert.Equal(0, Time.timeScale);
         Game.OutOfReach("ShowPause");
         Game.OutOfReach("hold:Vertical=1:1");
+        Pro("wait:6");
+        R.userCar.transform.position = new Vector3(0, 3, 30);
+        R.time = 0.3f;
+        Game.Do("hold:Vertical=1:1", "wait:4");
+        Assert.False(R.isWin || R.uiCtrl.win.activeSelf);
+        Assert.False(Main.Sington().GetNowLevelData(2).isunlcok);
     }
 
     [Fact]

@@ -67,6 +67,9 @@ public class MapSelectTests
         Assert.Equal("Cover", Application.loadedLevelName);
         Game.Do("OnHelp", "OnPlay", "OnNext");
         Assert.Equal("Garage", Application.loadedLevelName);
+        Game.Start();
+        Game.Do("OnFreeMode", "BuyFreeMode", "OnFreeMode", "OnBack", "OnHelp", "OnPlay", "OnNext", "Play");
+        Assert.Equal(UITween.TweenState.Show, Game.Tween("LevelAndScenePanel"));
     }
 
     [Fact]

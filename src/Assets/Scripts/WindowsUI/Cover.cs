@@ -27,6 +27,7 @@ public class Cover : ZallalinComponent
     void Awake()
     {
       ModeInfo.GetSington().GameStartSet();
+      PlayerPrefs.SetInt(ModeInfo.GetSington().IsFreeMode, 0);
     }
 
     public void CheckFreeModeIsUnlock()

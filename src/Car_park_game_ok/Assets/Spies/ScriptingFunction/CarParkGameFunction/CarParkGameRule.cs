@@ -500,6 +500,8 @@ public class CarParkGameRule : MonoBehaviour
 
     void MissionComplete(NotificationCenter.Notification note)
     {
+        if (isFail || isWin)
+            return;
         isWin = true;
         TimeManager.scale = 0.5f;
         DarkTonic.MasterAudio.MasterAudio.StopAllPlaylists();
