@@ -92,6 +92,14 @@ public class IngameTests
         Game.Do("hold:Vertical=1:1", "wait:4");
         Assert.False(R.isWin || R.uiCtrl.win.activeSelf);
         Assert.False(Main.Sington().GetNowLevelData(2).isunlcok);
+        Pro("wait:6");
+        R.time = 0.01f;
+        Host.Step();
+        Game.Press("ShowPause");
+        Game.Press("OnReset");
+        Game.Do("wait:3");
+        Assert.Equal("ingame", Application.loadedLevelName);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]

@@ -302,6 +302,7 @@ public class CarParkGameRule : MonoBehaviour
 
     void OnDestroy()
     {
+        DOTween.Kill(this);
     }
 
     public void OnResetPosition()
@@ -448,7 +449,7 @@ public class CarParkGameRule : MonoBehaviour
         {
             isFail = true;
             uiCtrl.ShowInfo("Time Out!");
-            DOVirtual.DelayedCall(1, ShowFail,true);
+            DOVirtual.DelayedCall(1, ShowFail,true).SetId(this);
             DarkTonic.MasterAudio.MasterAudio.PlaySound("TimeOut");
 
         }
@@ -493,7 +494,7 @@ public class CarParkGameRule : MonoBehaviour
     {
         TimeManager.scale = 0.5f;
         uiCtrl.ShowInfo("Accident!");
-        DOVirtual.DelayedCall(2, ShowFail,true);
+        DOVirtual.DelayedCall(2, ShowFail,true).SetId(this);
         DarkTonic.MasterAudio.MasterAudio.PlaySound("TimeOut");
 
     }
@@ -506,7 +507,7 @@ public class CarParkGameRule : MonoBehaviour
         TimeManager.scale = 0.5f;
         DarkTonic.MasterAudio.MasterAudio.StopAllPlaylists();
         DarkTonic.MasterAudio.MasterAudio.PlaySound("LevelComplete");
-        DOVirtual.DelayedCall(2, ShowWinUI,true);
+        DOVirtual.DelayedCall(2, ShowWinUI,true).SetId(this);
     }
 
     public void ResetCamera()
@@ -618,7 +619,7 @@ public class CarParkGameRule : MonoBehaviour
         TimeManager.scale = 0.5f;
         CarControl = false;
         DarkTonic.MasterAudio.MasterAudio.StopAllPlaylists();
-        DOVirtual.DelayedCall(delayTime, ShowWinUI,true);
+        DOVirtual.DelayedCall(delayTime, ShowWinUI,true).SetId(this);
     }
 
     void ShowWinUI()
