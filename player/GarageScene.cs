@@ -168,6 +168,7 @@ static class GarageScene
 
         Transform levelPanel = Build.Tween("LevelAndScenePanel", canvas).transform;
         LevelAndScenePanelControl level = levelPanel.gameObject.AddComponent<LevelAndScenePanelControl>();
+        levelPanel.gameObject.AddComponent<ScreenCover>();
         level.levelText = Build.Text("LevelText", levelPanel);
         level.sceneText = Build.Text("SceneText", levelPanel);
         Build.Button("OnStartLevel", levelPanel, level.OnStartLevel);

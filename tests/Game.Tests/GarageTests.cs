@@ -175,6 +175,7 @@ public class GarageTests
         Assert.Equal(g.GetNowCar().Key, Main.Sington().GetUserData().nowcar);
         Assert.Equal(UITween.TweenState.Show, Game.Tween("LevelAndScenePanel"));
         Assert.Equal("LEVEL " + Main.Sington().GetUserData().nowlevel, LevelAndScenePanelControl.instance.levelText.text);
+        Game.OutOfReach("drag:buyCarScroller=0");
         Game.Do("OnStartLevel");
         Assert.Equal("ingame", Application.loadedLevelName);
     }

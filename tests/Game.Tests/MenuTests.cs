@@ -63,6 +63,10 @@ public class MenuTests
         Host.LoadScene("Cover");
         Game.Do("wait:1");
         Assert.Equal(new[] { "scene: Loading", "scene: Garage" }, Printed("scene", "OnProMode"));
+        Game.Start();
+        Game.Do("OnHelp", "OnPlay", "OnNext", "Play", "OnStartLevel", "wait:6", "hold:Vertical=1:4", "wait:4", "OnNextLevel", "OnBack", "OnProMode");
+        Assert.Equal("Garage", Application.loadedLevelName);
+        Assert.Equal(2, User.nowlevel);
     }
 
     [Fact]

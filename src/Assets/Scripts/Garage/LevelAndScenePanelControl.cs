@@ -24,6 +24,7 @@ public class LevelAndScenePanelControl : MonoBehaviour
 
     public void OnStartLevel()
     {
+        PlayerPrefs.SetInt("FristTime", 1);
         Loading.LoadScene("ingame", "Loading");
     }
 
