@@ -39,7 +39,7 @@ public static class Program
 
     public static void Play(float seconds)
     {
-        for (int i = Mathf.CeilToInt(seconds / Host.frameTime - 1e-3f); i > 0; i--)
+        for (int i = Host.Frames(seconds); i > 0; i--)
         {
             Host.Step();
             Watch();
@@ -84,15 +84,22 @@ public static class Program
                 }
                 break;
             default:
-                int nth = parts.Length > 1 ? int.Parse(parts[1]) : 1;
-                Button button = Reach<Button>(b => b.name == parts[0] && b.interactable && --nth == 0, arg);
-                if (button != null)
-                {
-                    button.onClick.Invoke();
-                }
+                Press(arg);
                 break;
         }
         Play(3);
+    }
+
+    // presses the button named `Name` or `Name:N` if a person can reach it
+    public static void Press(string arg)
+    {
+        string[] parts = arg.Split(':');
+        int nth = parts.Length > 1 ? int.Parse(parts[1]) : 1;
+        Button button = Reach<Button>(b => b.name == parts[0] && b.interactable && --nth == 0, arg);
+        if (button != null)
+        {
+            button.onClick.Invoke();
+        }
     }
 
     // a person reaches only what is on the screen (hidden panels are parked far below it) and, while a panel

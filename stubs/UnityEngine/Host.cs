@@ -73,7 +73,13 @@ namespace UnityEngine
 
         public static void Run(float seconds)
         {
-            for (int i = Mathf.CeilToInt(seconds / frameTime - 1e-3f); i > 0; i--) Step();
+            for (int i = Frames(seconds); i > 0; i--) Step();
+        }
+
+        // whole frames in a span of game time (a sum of frame times lands just under it)
+        public static int Frames(float seconds)
+        {
+            return Mathf.CeilToInt(seconds / frameTime - 1e-3f);
         }
 
         public static void LoadScene(string name)

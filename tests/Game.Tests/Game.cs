@@ -30,8 +30,9 @@ static class Game
     // a press right after the last one, without the three seconds the player lets pass
     public static void Press(string button)
     {
-        Object.FindObjectsOfType<UnityEngine.UI.Button>().First(b => b.name == button).onClick.Invoke();
+        Program.Press(button);
         Host.Step();
+        Assert.Empty(Problems);
     }
 
     public static void OutOfReach(string arg)

@@ -96,6 +96,7 @@ public class IngameTests
         R.time = 0.01f;
         Host.Step();
         Game.Press("ShowPause");
+        Host.Run(0.4f);
         Game.Press("OnReset");
         Game.Do("wait:3");
         Assert.Equal("ingame", Application.loadedLevelName);
@@ -166,6 +167,7 @@ public class IngameTests
         Assert.False(R.uiCtrl.pause.activeSelf);
         Game.Do("ShowPause");
         Game.Press("HidePause");
+        Host.Run(0.4f);
         Game.Press("ShowPause");
         Game.Do("wait:1");
         Assert.True(R.uiCtrl.pause.activeSelf);

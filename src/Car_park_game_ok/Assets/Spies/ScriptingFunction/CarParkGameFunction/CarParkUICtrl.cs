@@ -53,20 +53,26 @@ public class CarParkUICtrl : MonoBehaviour
     public void ShowReward(int money)
     {
         Main.Sington().GetUserData().money += money;
-        foreach (GameObject item in giftItems) item.SetActive(false);
+        ShowGiftItem(-1);
         Flash(rewardText, "+" + money);
     }
 
     public void ShowGitfReward(int count, int itemIndex)
     {
+        ShowGiftItem(itemIndex);
+        Flash(rewardText, "Gift x" + count);
+    }
+
+    // the icon under the reward text: the gift's item, or none (-1)
+    void ShowGiftItem(int itemIndex)
+    {
         for (int i = 0; i < giftItems.Length; i++)
             giftItems[i].SetActive(i == itemIndex);
-        Flash(rewardText, "Gift x" + count);
     }
 
     public void FreeModeOilReward(float percent)
     {
-        foreach (GameObject item in giftItems) item.SetActive(false);
+        ShowGiftItem(-1);
         Main.Sington().GetUserData().gameOil = Mathf.Min(100, Main.Sington().GetUserData().gameOil + percent);
         Flash(rewardText, "Oil +" + percent + "%");
     }
