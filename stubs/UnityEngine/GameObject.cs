@@ -81,7 +81,7 @@ namespace UnityEngine
             if (!activeInHierarchy) return;
             bool got = false;
             foreach (Component c in components.ToArray())
-                if (c is MonoBehaviour && !c.destroyed && Host.Method(c.GetType(), m) != null) { got = true; Host.Call0(c, m, arg); }
+                if (c is MonoBehaviour && !c.destroyed && Host.Method(c.GetType(), m) != null) { got = true; Host.CallMethod(c, m, arg); }
             if (!got && o == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + m + " has no receiver!");
         }
 

@@ -50,7 +50,7 @@ namespace UnityEngine
                 if (!invokes.Contains(c) || Time.time + 1e-4f < c.due) continue;
                 if (c.rate < 0 || c.owner.destroyed) invokes.Remove(c);
                 else c.due = Math.Max(c.due + c.rate, Time.time);
-                if (!c.owner.destroyed) Call0(c.owner, c.method, null);
+                if (!c.owner.destroyed) CallMethod(c.owner, c.method, null);
             }
             foreach (Coroutine c in routines.ToArray())
             {
@@ -150,7 +150,7 @@ namespace UnityEngine
             return methods[(type, name)] = found;
         }
 
-        internal static object Call0(Component target, string name, object arg)
+        internal static object CallMethod(Component target, string name, object arg)
         {
             MethodInfo m = Method(target.GetType(), name);
             if (m == null) return null;
@@ -169,7 +169,7 @@ namespace UnityEngine
         internal static void Life(Component c, string name, object arg = null)
         {
             if (!(c is MonoBehaviour) || Method(c.GetType(), name) == null) return;
-            IEnumerator r = Call0(c, name, arg) as IEnumerator;
+            IEnumerator r = CallMethod(c, name, arg) as IEnumerator;
             if (r != null) StartRoutine((MonoBehaviour)c, r, null);
         }
 

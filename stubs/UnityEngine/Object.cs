@@ -83,7 +83,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartRoutine(this, routine, null); }
         public Coroutine StartCoroutine(string methodName, object value = null)
         {
-            return Host.StartRoutine(this, (IEnumerator)Host.Call0(this, methodName, value), methodName);
+            return Host.StartRoutine(this, (IEnumerator)Host.CallMethod(this, methodName, value), methodName);
         }
         public void StopCoroutine(string methodName) { foreach (Coroutine c in Host.routines) if (c.owner == this && c.method == methodName) c.done = true; }
     }

@@ -1,4 +1,4 @@
-// Tests of the garage (issue 8): cars, buying, upgrades, paint, wheels, play, daily bonus
+// Tests of the garage: cars, buying, upgrades, paint, wheels, play, daily bonus
 using System.Linq;
 using UnityEngine;
 using DarkTonic.MasterAudio;

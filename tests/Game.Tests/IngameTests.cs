@@ -1,4 +1,4 @@
-// Tests of a level round in pro and free mode (issue 9), the mini map and the world behaviours (issue 10)
+// Tests of a level round in pro and free mode, the mini map and the world behaviours
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// Tests of the map select, the info dialog and the shop window (issue 7): maps, choosing, buying, dialogs
+// Tests of the map select, the info dialog and the shop window: maps, choosing, buying, dialogs
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// Tests of the cover menu, help, coins, mode info and music (issue 6): free mode lock, settings, pro mode, stars
+// Tests of the cover menu, help, coins, mode info and music: free mode lock, settings, pro mode, stars
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

@@ -33,14 +33,12 @@ public class ModeInfo : MonoBehaviour
 
     public Vector3 oldCarPosition()
     {
-        Vector3 pos = new Vector3(PlayerPrefs.GetFloat(carPosition_X), PlayerPrefs.GetFloat(carPosition_Y), PlayerPrefs.GetFloat(carPosition_Z));
-        return pos;
+        return new Vector3(PlayerPrefs.GetFloat(carPosition_X), PlayerPrefs.GetFloat(carPosition_Y), PlayerPrefs.GetFloat(carPosition_Z));
     }
 
     public Vector3 oldCarAngle()
     {
-        Vector3 pos = new Vector3(PlayerPrefs.GetFloat(carAngle_X), PlayerPrefs.GetFloat(carAngle_Y), PlayerPrefs.GetFloat(carAngle_Z));
-        return pos;
+        return new Vector3(PlayerPrefs.GetFloat(carAngle_X), PlayerPrefs.GetFloat(carAngle_Y), PlayerPrefs.GetFloat(carAngle_Z));
     }
 
     public string IsFreeMode = "IsFreeMode";

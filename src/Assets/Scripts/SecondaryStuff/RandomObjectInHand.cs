@@ -82,7 +82,7 @@ public class RandomObjectInHand : MonoBehaviour {
 		{
 			Destroy (nowObj);
 		}
-		nowObj = (GameObject)Object.Instantiate(_prefab);
+		nowObj = Object.Instantiate(_prefab);
         nowObj.transform.SetParent(targetPosition.parent);
         nowObj.transform.position = targetPosition.position;
         nowObj.transform.eulerAngles = targetPosition.eulerAngles;

@@ -52,7 +52,7 @@ public class Cover : ZallalinComponent
 
         Main.Sington();
 
-        FreshStarNumber();
+        FreshPriceText();
         if (ZallalinSDK.Instance().CheckRestoreItem(GetFreeModePurchaseKey()))
         {
             BuySucceeded();
@@ -177,7 +177,7 @@ public class Cover : ZallalinComponent
 
 
 
-    public void FreshStarNumber()
+    public void FreshPriceText()
     {
         if (freeModeFriceText != null)
         {

@@ -11,10 +11,6 @@ public class FreeModeLockInfo : MonoBehaviour
 
     public GameObject tip;
 
-    public FreeModeLockInfo()
-    {
-    }
-
     public void Start()
     {
         if (ModeInfo.GetSington().UnlockFreeMode())

@@ -11,7 +11,7 @@ public class LevelListMaker : MonoBehaviour
         List<GameObject> list = new List<GameObject>();
         for (int i = 0; i < count; i++)
         {
-            GameObject item = (GameObject)Instantiate(template);
+            GameObject item = Instantiate(template);
             item.name = template.name;
             item.transform.SetParent(parent, false);
             item.SetActive(true);

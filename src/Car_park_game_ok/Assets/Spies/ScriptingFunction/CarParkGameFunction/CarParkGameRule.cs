@@ -170,7 +170,7 @@ public class CarParkGameRule : MonoBehaviour
             GameObject carResources = (GameObject)Resources.Load("Bus/" + Main.Sington().GetUserData().nowcar);
             Vector3 carStartPositon = carResources.transform.position + Vector3.up * carInitUpOffset;
             Quaternion startRotation = carResources.transform.rotation;
-            GameObject userCarOb = (GameObject)GameObject.Instantiate((UnityEngine.Object)carResources, carStartPositon, startRotation);
+            GameObject userCarOb = (GameObject)GameObject.Instantiate(carResources, carStartPositon, startRotation);
 
             userCar = userCarOb.GetComponent<RCCCarControllerV2>();
             busRoadInfo = userCar.GetComponentInChildren<BusRoadInfo>();

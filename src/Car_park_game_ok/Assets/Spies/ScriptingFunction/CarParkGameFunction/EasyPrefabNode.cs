@@ -14,6 +14,6 @@ public class EasyPrefabNode : MonoBehaviour
     public void LoadAsset()
     {
         foreach (GameObject prefab in prefabs)
-            ((GameObject)Instantiate(prefab)).transform.SetParent(transform, false);
+            Instantiate(prefab).transform.SetParent(transform, false);
     }
 }
