@@ -55,8 +55,8 @@ public class CarParkGameRule : MonoBehaviour
     public GameObject Fly;
     private bool skiped;
     public bool isPasue;
-    private int bonue;
-    private int getnewstart;
+    private int starBonus;
+    private int newStars;
     public UnityEngine.UI.Text RewordText;
     private RandomObjectInHand.checkPointType _checkPointType;
     int peopleRewardOnePeople = 50;
@@ -694,23 +694,23 @@ public class CarParkGameRule : MonoBehaviour
             }
             if (stars > data.nowStars)
             {
-                getnewstart = stars - data.nowStars;
-                bonue = (stars - data.nowStars) * data.money;
+                newStars = stars - data.nowStars;
+                starBonus = (stars - data.nowStars) * data.money;
                 data.nowStars = stars;
-                Main.Sington().GetUserData().nowStars += getnewstart;
+                Main.Sington().GetUserData().nowStars += newStars;
             }
 
             Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel + 1).isunlcok = true;
             DOVirtual.DelayedCall(delayNext + 0.3f, () =>
             {
-                uiCtrl.SetWinInfo(bonue, (int)time * data.exmoney, "x" + getnewstart + ",x" + data.money, "x" + (int)time + ",x" + data.exmoney, busRoadInfo.totalMissionPeopleCount * peopleRewardOnePeople);
+                uiCtrl.SetWinInfo(starBonus, (int)time * data.exmoney, "x" + newStars + ",x" + data.money, "x" + (int)time + ",x" + data.exmoney, busRoadInfo.totalMissionPeopleCount * peopleRewardOnePeople);
 
                 DOVirtual.DelayedCall(2f, () =>
                 {
                     UITween.ShowTween("WatchAdToRewardInGame");
                 },true);
             },true);
-            Main.Sington().GetUserData().money += bonue + busRoadInfo.totalMissionPeopleCount * peopleRewardOnePeople;
+            Main.Sington().GetUserData().money += starBonus + busRoadInfo.totalMissionPeopleCount * peopleRewardOnePeople;
 
             DOVirtual.DelayedCall(delayNext, () =>
             {
