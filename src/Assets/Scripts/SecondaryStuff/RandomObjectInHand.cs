@@ -55,6 +55,11 @@ public class RandomObjectInHand : MonoBehaviour {
 			}
 		}
 
+		if(nowObj!=null)
+		{
+			Destroy (nowObj);
+		}
+
 		switch(type)
 		{
 			case 0:

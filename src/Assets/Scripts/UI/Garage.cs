@@ -235,14 +235,12 @@ public class Garage : ZallalinComponent {
 		if(GetNowCar().isunlcok == false)
 		{
 			UnlockCarProcess();
+			GoogleAnalyticsV4.getInstance().LogEvent("UnlockCarby dollars", Application.loadedLevelName, string.Empty, 0);
 		}else{
 			cars[nowCar].nowLevel += 1;
 			FreashPage();
 			MasterAudio.PlaySound("upgrade");
 		}
-
-		GoogleAnalyticsV4.getInstance().LogEvent("UnlockCarby dollars", Application.loadedLevelName, string.Empty, 0);
-
 	}
 
 	void UnlockCarProcess ()

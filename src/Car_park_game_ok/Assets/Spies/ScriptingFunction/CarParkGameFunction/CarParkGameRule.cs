@@ -917,6 +917,8 @@ public class CarParkGameRule : MonoBehaviour
             note.sender is MessageTrigger
             && (note.sender as MessageTrigger).randomObject != null ?
             (note.sender as MessageTrigger).randomObject.itemIndex : -1;
+        if (!(note.sender is MessageTrigger) || (note.sender as MessageTrigger).randomObject == null)
+            return;
 
         _checkPointType = (note.sender as MessageTrigger).randomObject.checkPoint_Type;
         switch (_checkPointType)
