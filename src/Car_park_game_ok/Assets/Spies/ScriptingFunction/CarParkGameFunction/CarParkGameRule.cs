@@ -913,12 +913,9 @@ public class CarParkGameRule : MonoBehaviour
     System.Collections.Generic.List<CnControls.DpadAxis> dpadAxis = new System.Collections.Generic.List<CnControls.DpadAxis>();
     public void TriggerCheckPoint(NotificationCenter.Notification note)
     {
-        int itemIndex =
-            note.sender is MessageTrigger
-            && (note.sender as MessageTrigger).randomObject != null ?
-            (note.sender as MessageTrigger).randomObject.itemIndex : -1;
         if (!(note.sender is MessageTrigger) || (note.sender as MessageTrigger).randomObject == null)
             return;
+        int itemIndex = (note.sender as MessageTrigger).randomObject.itemIndex;
 
         _checkPointType = (note.sender as MessageTrigger).randomObject.checkPoint_Type;
         switch (_checkPointType)
